@@ -1,0 +1,25 @@
+using UnityEngine;
+
+
+public class MudarCor : MonoBehaviour
+{
+    public void ViraChild()
+    {
+        this.transform.parent = this.transform;
+    }
+
+    private Color startcolor;
+    /// <summary>
+    /// Tints this object's material yellow. Reading .material gives this renderer its own material
+    /// instance.
+    /// </summary>
+    public void OnHoverEnter()
+    {
+        GetComponent<Renderer>().material.color = Color.yellow;
+    }
+
+    public void OnHoverExit()
+    {
+        startcolor = GetComponent<Renderer>().material.color;
+    }
+}
