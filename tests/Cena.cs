@@ -28,9 +28,13 @@ static class Cena
     }
 
     /// <summary>The component on a new GameObject, its empty Inspector fields filled, set up before Awake.</summary>
-    public static T Novo<T>(Action<T> inspector = null, string nome = null) where T : Component, new()
+    public static T Novo<T>(Action<T> inspector = null, string nome = null) where T : Component, new() =>
+        new GameObject(nome ?? typeof(T).Name).Poe(inspector);
+
+    /// <summary>The same on an object that is already there.</summary>
+    public static T Poe<T>(this GameObject objeto, Action<T> inspector = null) where T : Component, new()
     {
-        var objeto = new GameObject(nome ?? typeof(T).Name);
+        bool ativo = objeto.activeSelf;
         objeto.SetActive(false);
         T componente = objeto.AddComponent<T>();
         foreach (var campo in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
@@ -39,7 +43,7 @@ static class Cena
                 campo.SetValue(componente, Objeto(campo.FieldType, campo.Name));
         }
         inspector?.Invoke(componente);
-        objeto.SetActive(true);
+        objeto.SetActive(ativo);
         return componente;
     }
 
