@@ -17,9 +17,16 @@ static class Cena
 {
     public static StringWriter Log;
 
-    /// <summary>A new run with the build's scenes, the named scene loaded, and the console captured.</summary>
+    /// <summary>A new launch: the scripts' static state fresh, the build's scenes, the named scene loaded, the console captured.</summary>
     public static void Nova(string cena = "Fornalha")
     {
+        foreach (var tipo in typeof(AudioManager).Assembly.GetTypes())
+        {
+            if (tipo.Name.Contains('<')) continue;
+            foreach (var campo in tipo.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!campo.IsLiteral) campo.SetValue(null, campo.FieldType.IsValueType ? Activator.CreateInstance(campo.FieldType) : null);
+            tipo.TypeInitializer?.Invoke(null, null);
+        }
         Log = new StringWriter();
         Console.SetOut(Log);
         Engine.Reset("MenuInicial", "VagaoInterno", "SalaEterea", "PerdeuJogo", "Fornalha", "Masmorra", "GanhouJogo");

@@ -1,0 +1,100 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class CarregamentoTests
+{
+    [Fact]
+    public void SoOQueFoiGuardadoSobreviveAoLoad()
+    {
+        Cena.Nova();
+        var tela = Cena.Tela();
+        tela.gameObject.SetActive(true);
+        var segunda = Cena.Tela();
+        segunda.gameObject.SetActive(true);
+        var hack = Cena.Novo<Hack>();
+        var gerente = Cena.Novo<detectarAudioManager>(null, "AudioManager");
+        var outro = Cena.Novo<detectarAudioManager>();
+        var camera = Cena.Novo<RotacaoCamera>();
+        Engine.Frames();
+        Assert.Contains("faz nada", Cena.Log.ToString());
+        Assert.Null(GameObject.Find("AudioManager"));
+        camera.transform.eulerAngles = new Vector3(0, 45, 0);
+        Engine.Frames();
+
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Masmorra");
+        Engine.Frames();
+        Assert.Same(tela, Object.FindObjectsOfType<loadingtext>().Single());
+        Assert.Same(hack, Object.FindObjectOfType<Hack>());
+        Assert.Null(Object.FindObjectOfType<detectarAudioManager>());
+        var novaCamera = Cena.Novo<RotacaoCamera>();
+        Engine.Frames();
+        Assert.Equal(45, novaCamera.transform.eulerAngles.y, 3);
+    }
+
+    [Fact]
+    public void TelaDeLoadingSobeAte100EAtivaACena()
+    {
+        Cena.Nova();
+        var tela = Cena.Tela();
+        tela.gameObject.SetActive(true);
+        tela.configInicial.Play();
+        tela.TeladeLoading("Masmorra");
+        Assert.Equal("0%", tela.porcentagem.text);
+        Engine.Frames(2);
+        Assert.Equal("33%", tela.porcentagem.text);
+        Engine.Frames(2);
+        Assert.Equal("100%", tela.porcentagem.text);
+        Assert.Equal(1, tela.GetComponent<Image>().fillAmount);
+        Assert.Equal("Masmorra", Cena.Cenario);
+        Engine.Frames();
+        Assert.False(tela.configInicial.isPlaying);
+    }
+
+    [Fact]
+    public void BarrasEnchemEVoltamAZeroEIconesGiram()
+    {
+        Cena.Nova();
+        var barra = Cena.Novo<loadingbar>(b => { b.speed = 0.5f; b.gameObject.AddComponent<Image>(); });
+        var colorida = Cena.Novo<loadingcolorful>(b => { b.speed = 0.5f; b.gameObject.AddComponent<Image>(); });
+        var gira = Cena.Novo<rotatetotate>(r => r.rotateSpeed = 90);
+        var simples = Cena.Novo<SimpleLoading>(r => r.rotateSpeed = 90);
+        var passos = Cena.Novo<simplerotate>(r => r.rotateSpeed = 1);
+        var sprites = new[] { new Sprite(), new Sprite() };
+        var troca = Cena.Novo<TrocaTelaLoading>(t => { t.tela = sprites; t.gameObject.AddComponent<Image>(); });
+        Assert.Contains(troca.GetComponent<Image>().sprite, sprites);
+        Cena.Segundos(1.5f);
+        Assert.Equal(0.75f, barra.GetComponent<Image>().fillAmount, 2);
+        Assert.Equal(0.75f, colorida.GetComponent<Image>().fillAmount, 2);
+        Cena.Segundos(0.6f);
+        Assert.True(barra.GetComponent<Image>().fillAmount < 0.1f && colorida.GetComponent<Image>().fillAmount < 0.1f);
+        Assert.Equal(189, gira.transform.eulerAngles.z, 0);
+        Assert.Equal(171, simples.transform.eulerAngles.z, 0);
+        Assert.Equal(216, passos.transform.eulerAngles.z, 3);
+    }
+
+    [Fact]
+    public void HistoricoDeCenasVoltaAAnterior()
+    {
+        Cena.Nova();
+        var cenas = Cena.Novo<SceneChanger>();
+        Object.DontDestroyOnLoad(cenas.gameObject);
+        cenas.LoadScene("SalaEterea");
+        Engine.Frames();
+        Assert.False(cenas.PreviousScene());
+        Engine.Frames();
+        Assert.Equal("SalaEterea", Cena.Cenario);
+
+        cenas.LoadScene("Masmorra");
+        Engine.Frames();
+        Assert.True(cenas.PreviousScene());
+        Engine.Frames();
+        Assert.Equal("SalaEterea", Cena.Cenario);
+        cenas.LoadScene("VagaoInterno");
+        Engine.Frames();
+        cenas.CarregarCenaAnterior();
+        Engine.Frames();
+        Assert.Equal("SalaEterea", Cena.Cenario);
+    }
+}
