@@ -1,0 +1,170 @@
+using System.Linq;
+using TMPro;
+using UnityEngine;
+using Xunit;
+
+public class SaidaTests
+{
+    [Fact]
+    public void PortasDeSaidaFumacaESomELoadDaProxima()
+    {
+        Cena.Nova();
+        var sons = Cena.Sons("AbrePorta", "FechaPorta");
+        var jogador = Cena.Jogador();
+        var planos = Enumerable.Range(0, 3).Select(i => new GameObject("Plano " + i)).ToArray();
+        foreach (var plano in planos) plano.SetActive(false);
+        Cena.Novo<SelecionaPlano>(s => s.planoSaida = planos);
+        var fumaca = Cena.Novo<AtivaFumaca>(a =>
+        {
+            for (int i = 0; i < 5; i++) new GameObject("Filho " + i).transform.parent = a.transform;
+            a.transform.GetChild(4).gameObject.AddComponent<BoxCollider>();
+        });
+        var porta = new GameObject("Porta").AddComponent<Animator>();
+        porta.gameObject.Poe<SonsPorta>();
+        var fim = Cena.Novo<FimdeJogo>(f => { f.transform.parent = porta.transform; f.GameManager.AddComponent<AudioSource>().Play(); f.panelLoading.SetActive(false); });
+        Engine.Frames();
+        Assert.Single(planos, p => p.activeSelf);
+
+        fumaca.planoFimJogo.SetActive(false);
+        fumaca.AtivaFumacaPorta();
+        Engine.Frames();
+        Assert.True(fumaca.fumacaPreta.isPlaying && !fumaca.fumacaPorta.isPlaying);
+        Assert.True(fumaca.transform.GetChild(4).GetComponent<Collider>().enabled);
+        fumaca.DesativaFumacaPorta();
+        Engine.Frames();
+        Assert.False(fumaca.transform.GetChild(4).GetComponent<Collider>().enabled);
+        fumaca.planoFimJogo.SetActive(true);
+        fumaca.AtivaFumacaPorta();
+        Assert.True(fumaca.fumacaPorta.isPlaying);
+
+        porta.gameObject.SendMessage("FechaPorta");
+        porta.gameObject.SendMessage("SomAbrePorta");
+        Assert.True(sons.Tocou("FechaPorta") && !sons.Tocou("AbrePorta"));
+        fim.Entra(jogador);
+        Engine.Frames();
+        Assert.Equal("Fornalha", Cena.Cenario);
+        Assert.False(fim.panelLoading.activeSelf);
+
+        porta.SetBool("AbrePorta", true);
+        porta.gameObject.SendMessage("SomAbrePorta");
+        Assert.True(sons.Tocou("AbrePorta"));
+        fim.Entra(jogador);
+        Assert.False(fim.GameManager.GetComponent<AudioSource>().isPlaying);
+        Assert.True(fim.panelLoading.activeSelf);
+        Engine.Frames();
+        Assert.Equal("Masmorra", Cena.Cenario);
+
+        var marca = new GameObject("Marca");
+        Cena.Novo<SelecionaPlano>();
+        Engine.Press(KeyCode.R);
+        Engine.Frames();
+        Assert.Equal("Masmorra", Cena.Cenario);
+        Assert.Null(GameObject.Find("Marca"));
+    }
+
+    [Fact]
+    public void PortaErradaSoAvisaComSeisFragmentosESemPlanoDeSaida()
+    {
+        Cena.Nova();
+        var jogador = Cena.Jogador();
+        var errada = Cena.Novo<ColisãoPortaErrada>();
+        foreach (var (fragmentos, plano, aviso) in new[] { (5, false, ""), (6, true, ""), (6, false, "Porta errada! Tente outra") })
+        {
+            ChavesColetadas.chavesColetadas = fragmentos;
+            errada.planoSaida.SetActive(plano);
+            errada.Entra(jogador, "OnTriggerStay");
+            Assert.Equal(aviso, errada.textAviso.text);
+        }
+        errada.Entra(jogador, "OnTriggerExit");
+        Assert.Equal(" ", errada.textAviso.text);
+    }
+
+    [Fact]
+    public void ComSeisFragmentosAContagemAqueceECorreAteZero()
+    {
+        Cena.Nova();
+        var temporizador = Cena.Novo<Temporizador>(t =>
+        {
+            t.somFlamethrower = new[] { new GameObject().AddComponent<AudioSource>() };
+            t.esquentaFornalha = new[] { new GameObject().AddComponent<Animator>() };
+        });
+        var masmorra = Cena.Novo<TemporizadorMasmorra>();
+        temporizador.temporizador_txt.gameObject.SetActive(false);
+        masmorra.temporizador_txt.gameObject.SetActive(false);
+        VidaJogador.vidaJogador = 3;
+        Engine.Frames(60);
+        Assert.False(temporizador.temporizador_txt.gameObject.activeSelf || masmorra.temporizador_txt.gameObject.activeSelf);
+
+        ChavesColetadas.chavesColetadas = 6;
+        Engine.Frames(2);
+        var som = temporizador.somFlamethrower[0];
+        Assert.True(som.isPlaying && som.loop && som.volume == 1);
+        Assert.True(temporizador.esquentaFornalha[0].GetBool("fogoConstante") && temporizador.luzEsquentaCenario.GetBool("esquentaCenario"));
+        Assert.True(temporizador.temporizador_txt.gameObject.activeSelf && masmorra.temporizador_txt.gameObject.activeSelf);
+        Cena.Segundos(20);
+        Assert.Equal("40", temporizador.temporizador_txt.text);
+        PauseMenu.menuAtivo = true;
+        Cena.Segundos(30);
+        PauseMenu.menuAtivo = false;
+        Assert.Equal("40", masmorra.temporizador_txt.text);
+        Cena.Segundos(39.5f);
+        Assert.Equal(3, VidaJogador.vidaJogador);
+        Cena.Segundos(1);
+        Assert.Equal(0, VidaJogador.vidaJogador);
+        Assert.Equal("0", temporizador.temporizador_txt.text);
+        Assert.Equal("0", masmorra.temporizador_txt.text);
+    }
+
+    static TextMeshProUGUI Informacoes()
+    {
+        var informacoes = Cena.Novo<TextMeshProUGUI>();
+        informacoes.gameObject.AddComponent<Animator>();
+        return informacoes;
+    }
+
+    [Fact]
+    public void ObjetivosDaFornalha()
+    {
+        Cena.Nova();
+        var informacoes = Informacoes();
+        var objetivo = Cena.Novo<ObjetivoFornalha>(o => { o.gameObject.AddComponent<TextMeshProUGUI>(); o.informacoesGerais = informacoes.gameObject; });
+        Cena.Segundos(5.2f);
+        Assert.Equal("", informacoes.text);
+        Cena.Segundos(0.2f);
+        Assert.Equal("Colete todos os fragmentos de chave", objetivo.GetComponent<TextMeshProUGUI>().text);
+        Assert.True(informacoes.GetComponent<Animator>().GetBool("areaNova"));
+        objetivo.corvoBaixo.SetActive(false);
+        objetivo.corvoCima.SetActive(false);
+        ChavesColetadas.chavesColetadas = 5;
+        Engine.Frames();
+        Assert.Equal("Colete todos os fragmentos de chave", informacoes.text);
+        objetivo.corvoBaixo.SetActive(true);
+        Engine.Frames();
+        Assert.Equal("Derrote o feiticeiro para obter o último fragmento de chave", informacoes.text);
+        ChavesColetadas.chavesColetadas = 6;
+        Engine.Frames();
+        Assert.Equal("Procure pela saída através das portas antes que acabe o tempo", objetivo.GetComponent<TextMeshProUGUI>().text);
+    }
+
+    [Fact]
+    public void ObjetivosDaMasmorraEmOrdem()
+    {
+        Cena.Nova("Masmorra");
+        var objetivo = Informacoes().gameObject.Poe<ObjetivoMasmorra>();
+        Cena.Segundos(5.4f);
+        Assert.Equal("Colete todos os fragmentos de chave", objetivo.objetivo_txt.text);
+        ChavesColetadas.chavesColetadas = 5;
+        Engine.Frames();
+        Assert.Equal("Procure pelo feiticeiro para obter o último fragmento de chave", objetivo.objetivo_txt.text);
+        FechaTudo.dueloMasmorra = true;
+        Engine.Frames();
+        Assert.Equal("Duele com o feiticeiro", objetivo.objetivo_txt.text);
+        FechaTudo.dueloMasmorra = false;
+        objetivo.farrapo.SetActive(false);
+        Engine.Frames();
+        Assert.Equal("Colete todos os fragmentos de chave", objetivo.GetComponent<TextMeshProUGUI>().text);
+        ChavesColetadas.chavesColetadas = 6;
+        Engine.Frames();
+        Assert.Equal("Procure pela saída através das portas antes que acabe o tempo", objetivo.objetivo_txt.text);
+    }
+}
