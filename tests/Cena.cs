@@ -95,7 +95,7 @@ static class Cena
         return tela;
     }
 
-    public static void Entra(this Component gatilho, Component outro, string mensagem = "OnTriggerEnter") =>
+    public static void Entra(this Component gatilho, object outro, string mensagem = "OnTriggerEnter") =>
         gatilho.gameObject.SendMessage(mensagem, outro);
 
     public static void Segundos(float s) => Engine.Frames((int)Math.Ceiling(s * 60 / Time.timeScale));
