@@ -2,6 +2,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Xunit.Assert;
 
 public class CarregamentoTests
 {
@@ -18,19 +19,19 @@ public class CarregamentoTests
         var outro = Cena.Novo<detectarAudioManager>();
         var camera = Cena.Novo<RotacaoCamera>();
         Engine.Frames();
-        Assert.Contains("faz nada", Cena.Log.ToString());
-        Assert.Null(GameObject.Find("AudioManager"));
+        Contains("faz nada", Cena.Log.ToString());
+        Null(GameObject.Find("AudioManager"));
         camera.transform.eulerAngles = new Vector3(0, 45, 0);
         Engine.Frames();
 
         UnityEngine.SceneManagement.SceneManager.LoadScene("Masmorra");
         Engine.Frames();
-        Assert.Same(tela, Object.FindObjectsOfType<loadingtext>().Single());
-        Assert.Same(hack, Object.FindObjectOfType<Hack>());
-        Assert.Null(Object.FindObjectOfType<detectarAudioManager>());
+        Same(tela, Object.FindObjectsOfType<loadingtext>().Single());
+        Same(hack, Object.FindObjectOfType<Hack>());
+        Null(Object.FindObjectOfType<detectarAudioManager>());
         var novaCamera = Cena.Novo<RotacaoCamera>();
         Engine.Frames();
-        Assert.Equal(45, novaCamera.transform.eulerAngles.y, 3);
+        Equal(45, novaCamera.transform.eulerAngles.y, 3);
     }
 
     [Fact]
@@ -41,15 +42,15 @@ public class CarregamentoTests
         tela.gameObject.SetActive(true);
         tela.configInicial.Play();
         tela.TeladeLoading("Masmorra");
-        Assert.Equal("0%", tela.porcentagem.text);
+        Equal("0%", tela.porcentagem.text);
         Engine.Frames(2);
-        Assert.Equal("33%", tela.porcentagem.text);
+        Equal("33%", tela.porcentagem.text);
         Engine.Frames(2);
-        Assert.Equal("100%", tela.porcentagem.text);
-        Assert.Equal(1, tela.GetComponent<Image>().fillAmount);
-        Assert.Equal("Masmorra", Cena.Cenario);
+        Equal("100%", tela.porcentagem.text);
+        Equal(1, tela.GetComponent<Image>().fillAmount);
+        Equal("Masmorra", Cena.Cenario);
         Engine.Frames();
-        Assert.False(tela.configInicial.isPlaying);
+        False(tela.configInicial.isPlaying);
     }
 
     [Fact]
@@ -63,15 +64,15 @@ public class CarregamentoTests
         var passos = Cena.Novo<simplerotate>(r => r.rotateSpeed = 1);
         var sprites = new[] { new Sprite(), new Sprite() };
         var troca = Cena.Novo<TrocaTelaLoading>(t => { t.tela = sprites; t.gameObject.AddComponent<Image>(); });
-        Assert.Contains(troca.GetComponent<Image>().sprite, sprites);
+        Contains(troca.GetComponent<Image>().sprite, sprites);
         Cena.Segundos(1.5f);
-        Assert.Equal(0.75f, barra.GetComponent<Image>().fillAmount, 2);
-        Assert.Equal(0.75f, colorida.GetComponent<Image>().fillAmount, 2);
+        Equal(0.75f, barra.GetComponent<Image>().fillAmount, 2);
+        Equal(0.75f, colorida.GetComponent<Image>().fillAmount, 2);
         Cena.Segundos(0.6f);
-        Assert.True(barra.GetComponent<Image>().fillAmount < 0.1f && colorida.GetComponent<Image>().fillAmount < 0.1f);
-        Assert.Equal(189, gira.transform.eulerAngles.z, 0);
-        Assert.Equal(171, simples.transform.eulerAngles.z, 0);
-        Assert.Equal(216, passos.transform.eulerAngles.z, 3);
+        True(barra.GetComponent<Image>().fillAmount < 0.1f && colorida.GetComponent<Image>().fillAmount < 0.1f);
+        Equal(189, gira.transform.eulerAngles.z, 0);
+        Equal(171, simples.transform.eulerAngles.z, 0);
+        Equal(216, passos.transform.eulerAngles.z, 3);
     }
 
     [Fact]
@@ -82,19 +83,19 @@ public class CarregamentoTests
         Object.DontDestroyOnLoad(cenas.gameObject);
         cenas.LoadScene("SalaEterea");
         Engine.Frames();
-        Assert.False(cenas.PreviousScene());
+        False(cenas.PreviousScene());
         Engine.Frames();
-        Assert.Equal("SalaEterea", Cena.Cenario);
+        Equal("SalaEterea", Cena.Cenario);
 
         cenas.LoadScene("Masmorra");
         Engine.Frames();
-        Assert.True(cenas.PreviousScene());
+        True(cenas.PreviousScene());
         Engine.Frames();
-        Assert.Equal("SalaEterea", Cena.Cenario);
+        Equal("SalaEterea", Cena.Cenario);
         cenas.LoadScene("VagaoInterno");
         Engine.Frames();
         cenas.CarregarCenaAnterior();
         Engine.Frames();
-        Assert.Equal("SalaEterea", Cena.Cenario);
+        Equal("SalaEterea", Cena.Cenario);
     }
 }

@@ -65,8 +65,6 @@ static class Cena
         return typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(concreto).Invoke(new GameObject(nome), null);
     }
 
-    public static T Com<T>(this GameObject objeto) where T : Component, new() => objeto.GetComponent<T>() ?? objeto.AddComponent<T>();
-
     /// <summary>An AudioManager whose sounds have these names.</summary>
     public static AudioManager Sons(params string[] nomes) => Novo<AudioManager>(a => a.sounds =
         Array.ConvertAll(nomes, n => new Sound { name = n, clip = new AudioClip { name = n } }), "AudioManager");

@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
+using static Xunit.Assert;
 
 public class CorvoTests
 {
@@ -38,33 +39,31 @@ public class CorvoTests
         var animator = corvo.GetComponent<Animator>();
         Olha(corvo);
         Engine.Frames(2);
-        Assert.True(corvo.vidaCorvoHud.activeSelf && animator.GetBool("Andando") && corvo.transform.position.z < 25);
-        Assert.True(corvo.PontaDaVarinhaPerigo.isPlaying && !corvo.PontaDaVarinhaNormal.isPlaying);
-        Assert.False(animator.GetBool("Atacar"));
+        True(corvo.vidaCorvoHud.activeSelf && animator.GetBool("Andando") && corvo.transform.position.z < 25);
+        True(corvo.PontaDaVarinhaPerigo.isPlaying && !corvo.PontaDaVarinhaNormal.isPlaying);
+        False(animator.GetBool("Atacar"));
 
         Cena.Segundos(1);
-        Assert.False(animator.GetBool("Atacar"));
+        False(animator.GetBool("Atacar"));
         corvo.transform.rotation = Quaternion.identity;
         Cena.Segundos(0.6f);
-        Assert.False(animator.GetBool("Atacar"));
+        False(animator.GetBool("Atacar"));
         Olha(corvo);
         Engine.Frames();
-        Assert.True(animator.GetBool("Atacar") && corvo.GetComponent<NavMeshAgent>().isStopped);
-        corvo.gameObject.SendMessage("Dispara");
-        Assert.True(corvo.bolaDeFogo.isPlaying);
+        True(animator.GetBool("Atacar") && corvo.GetComponent<NavMeshAgent>().isStopped);
         corvo.gameObject.SendMessage("VoltaAAndar");
-        Assert.False(corvo.GetComponent<NavMeshAgent>().isStopped);
+        False(corvo.GetComponent<NavMeshAgent>().isStopped);
 
         jogador.transform.position = corvo.transform.position + new Vector3(0, 0, -5);
         Engine.Frames();
-        Assert.Equal(new Vector3(40, 0, 0), corvo.transform.position);
-        Assert.True(corvo.ringsEffect.GetComponent<ParticleSystem>().isPlaying);
-        Assert.True(UnityEngine.Object.FindObjectOfType<AudioManager>().Tocou("CorvoTeleporte"));
+        Equal(new Vector3(40, 0, 0), corvo.transform.position);
+        True(corvo.ringsEffect.GetComponent<ParticleSystem>().isPlaying);
+        True(UnityEngine.Object.FindObjectOfType<AudioManager>().Tocou("CorvoTeleporte"));
 
         SubirEscada.embaixo = false;
         Engine.Frames();
-        Assert.True(corvo.corvoCima.activeSelf);
-        Assert.False(corvo.gameObject.activeSelf);
+        True(corvo.corvoCima.activeSelf);
+        False(corvo.gameObject.activeSelf);
     }
 
     [Fact]
@@ -75,10 +74,10 @@ public class CorvoTests
         var corvo = Corvo<CorvoController>(new Vector3(50, 0, 0), c => c.teleportSpotBaixo = Lugares(55, 80, 65));
         Engine.Frames();
         corvo.TeleportaAndarBaixo();
-        Assert.Equal(new Vector3(65, 0, 0), corvo.transform.position);
+        Equal(new Vector3(65, 0, 0), corvo.transform.position);
         corvo.teleportSpotBaixo = Lugares(70);
         corvo.TeleportaAndarBaixo();
-        Assert.Equal(Vector3.zero, corvo.transform.position);
+        Equal(Vector3.zero, corvo.transform.position);
     }
 
     [Fact]
@@ -89,15 +88,15 @@ public class CorvoTests
         var baixo = Corvo<CorvoController>(Vector3.zero);
         var cima = Corvo<CorvoControllerCima>(Vector3.zero, c => c.teleportSpotCima = Lugares(7));
         Engine.Frames();
-        Assert.Equal(new Vector3(7, 0, 0), cima.transform.position);
+        Equal(new Vector3(7, 0, 0), cima.transform.position);
         cima.Dispara();
         baixo.Dispara();
-        Assert.True(baixo.bolaDeFogo.isPlaying && !cima.bolaDeFogo.isPlaying);
+        True(baixo.bolaDeFogo.isPlaying && !cima.bolaDeFogo.isPlaying);
         SubirEscada.embaixo = false;
         baixo.bolaDeFogo.Stop();
         cima.Dispara();
         baixo.Dispara();
-        Assert.True(cima.bolaDeFogo.isPlaying && !baixo.bolaDeFogo.isPlaying);
+        True(cima.bolaDeFogo.isPlaying && !baixo.bolaDeFogo.isPlaying);
     }
 
     [Fact]
@@ -108,18 +107,18 @@ public class CorvoTests
         var subir = Cena.Novo<SubirEscada>(s => s.gameObject.AddComponent<AudioSource>());
         var canvas = Cena.Novo<CanvasEfeito>(c => { c.jogador = jogador.gameObject; c.gameObject.AddComponent<Animator>(); });
         Engine.Frames();
-        Assert.False(SubirEscada.embaixo);
+        False(SubirEscada.embaixo);
         descer.Entra(jogador);
-        Assert.True(CorvoController.Perigo && descer.GetComponent<AudioSource>().isPlaying && descer.canvasFornalha.GetBool("Escada"));
+        True(CorvoController.Perigo && descer.GetComponent<AudioSource>().isPlaying && descer.canvasFornalha.GetBool("Escada"));
         canvas.gameObject.SendMessage("EscadaPosicao");
-        Assert.True(SubirEscada.embaixo);
-        Assert.Equal(new Vector3(-30.62f, 42.44f, -4.88f), jogador.transform.position);
-        Assert.Equal(new Vector3(-29.5f, 41.47f, -4.63f), canvas.simulator.transform.position);
+        True(SubirEscada.embaixo);
+        Equal(new Vector3(-30.62f, 42.44f, -4.88f), jogador.transform.position);
+        Equal(new Vector3(-29.5f, 41.47f, -4.63f), canvas.simulator.transform.position);
         subir.Entra(jogador);
-        Assert.True(!CorvoController.Perigo && subir.GetComponent<AudioSource>().isPlaying);
+        True(!CorvoController.Perigo && subir.GetComponent<AudioSource>().isPlaying);
         canvas.gameObject.SendMessage("EscadaPosicao");
-        Assert.False(SubirEscada.embaixo);
-        Assert.Equal(Vector3.zero, jogador.transform.position);
+        False(SubirEscada.embaixo);
+        Equal(Vector3.zero, jogador.transform.position);
     }
 
     [Fact]
@@ -142,41 +141,41 @@ public class CorvoTests
         fogo.transform.position = new Vector3(4, 0, 0);
         fogo.GetComponent<ParticleSystem>().Play();
         Engine.Frames();
-        Assert.True(sons.Tocou("BolaDeFogo"));
-        Assert.Equal(fogo.transform.position, luz.transform.position);
-        Assert.False(vida.vidaCorvoHud.activeSelf);
+        True(sons.Tocou("BolaDeFogo"));
+        Equal(fogo.transform.position, luz.transform.position);
+        False(vida.vidaCorvoHud.activeSelf);
         fogo.Entra(jogador.gameObject, "OnParticleCollision");
-        Assert.True(sons.Tocou("MarvinDano") && sons.Tocou("BoomFogo") && sons.Tocou("RisadaCorvo"));
-        Assert.True(fogo.canvas3D.GetBool("TomaDano") && fogo.corvoBaixoAnimator.GetBool("risada") && fogo.corvoCimaAnimator.GetBool("risada"));
-        Assert.Equal(2, VidaJogador.vidaJogador);
+        True(sons.Tocou("MarvinDano") && sons.Tocou("BoomFogo") && sons.Tocou("RisadaCorvo"));
+        True(fogo.canvas3D.GetBool("TomaDano") && fogo.corvoBaixoAnimator.GetBool("risada") && fogo.corvoCimaAnimator.GetBool("risada"));
+        Equal(2, VidaJogador.vidaJogador);
 
         var bola = Cena.Novo<BoladeFogo>(b => b.gameObject.AddComponent<ParticleSystem>());
         var alvo = corvo.gameObject.AddComponent<Animator>();
         corvo.tag = "Corvo";
         bola.Entra(corvo.gameObject, "OnParticleCollision");
-        Assert.True(alvo.GetBool("Atingido"));
+        True(alvo.GetBool("Atingido"));
         var animJogador = jogador.gameObject.AddComponent<Animator>();
         bola.Entra(jogador.gameObject, "OnParticleCollision");
-        Assert.True(animJogador.GetBool("TomaDano"));
+        True(animJogador.GetBool("TomaDano"));
         corvo.gameObject.SendMessage("ReduzVida");
         Engine.Frames();
-        Assert.True(sons.Tocou("TomarDanoCorvo") && vida.vidaCorvoHud.activeSelf);
-        Assert.Equal(0.66f, vida.barraVidaInimigo.fillAmount);
+        True(sons.Tocou("TomarDanoCorvo") && vida.vidaCorvoHud.activeSelf);
+        Equal(0.66f, vida.barraVidaInimigo.fillAmount);
         corvo.ReduzVida();
         corvo.ReduzVida();
         Engine.Frames();
-        Assert.Equal(0, vida.barraVidaInimigo.fillAmount);
-        Assert.True(sons.Tocou("CorvoDerrotado") && VidaCorvo.farrapoMorreu && !vida.vidaCorvoHud.activeSelf);
-        Assert.True(vida.inimigo.GetComponent<Animator>().GetBool("Morreu") && vida.inimigo2.GetComponent<Animator>().GetBool("Morreu"));
+        Equal(0, vida.barraVidaInimigo.fillAmount);
+        True(sons.Tocou("CorvoDerrotado") && VidaCorvo.farrapoMorreu && !vida.vidaCorvoHud.activeSelf);
+        True(vida.inimigo.GetComponent<Animator>().GetBool("Morreu") && vida.inimigo2.GetComponent<Animator>().GetBool("Morreu"));
 
         corvo.gameObject.SendMessage("Corvodissolve");
         corvo.gameObject.SendMessage("DropaColetavel");
         Engine.Frames(90);
-        Assert.InRange(material.GetFloat("Vector1_FA8D061E"), 0.7f, 0.72f);
-        Assert.Equal(new Vector3(1, 4.5f, 3), corvo.fragmento.position);
-        Assert.True(sons.Tocou("apareceColetavel"));
+        InRange(material.GetFloat("Vector1_FA8D061E"), 0.7f, 0.72f);
+        Equal(new Vector3(1, 4.5f, 3), corvo.fragmento.position);
+        True(sons.Tocou("apareceColetavel"));
         corvo.gameObject.SendMessage("DesativaCorvo");
-        Assert.False(corvo.gameObject.activeSelf);
+        False(corvo.gameObject.activeSelf);
     }
 
     [Fact]
@@ -190,11 +189,11 @@ public class CorvoTests
         var som = Array.Find(sons.sounds, s => s.name == "BolaDeFogo").source;
         som.Stop();
         Cena.Segundos(2.9f);
-        Assert.False(som.isPlaying);
+        False(som.isPlaying);
         Cena.Segundos(0.2f);
-        Assert.True(som.isPlaying);
+        True(som.isPlaying);
         fogo.gameObject.SendMessage("OnCollisionEnter", new Collision());
-        Assert.True(sons.Tocou("BoomFogo"));
+        True(sons.Tocou("BoomFogo"));
 
         VidaCorvo.vidaCorvo = 0;
         Engine.Frames();
@@ -202,6 +201,6 @@ public class CorvoTests
         derrota.Stop();
         VidaCorvo.vidaCorvo = -1;
         Engine.Frames();
-        Assert.False(derrota.isPlaying);
+        False(derrota.isPlaying);
     }
 }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
+using static Xunit.Assert;
 
 public class FarrapoTests
 {
@@ -45,28 +46,24 @@ public class FarrapoTests
         farrapo.transform.rotation = Quaternion.LookRotation(-Vector3.forward);
         animator.Play("Rindo");
         Engine.Frames(2);
-        Assert.True(farrapo.corvoProvocado && farrapo.vidaCorvoHud.activeSelf && animator.GetBool("Andando"));
-        Assert.False(animator.GetBool("Atacar"));
+        True(farrapo.corvoProvocado && farrapo.vidaCorvoHud.activeSelf && animator.GetBool("Andando"));
+        False(animator.GetBool("Atacar"));
         animator.Play("Parado");
         Engine.Frames();
-        Assert.True(animator.GetBool("Atacar") && farrapo.GetComponent<NavMeshAgent>().isStopped);
+        True(animator.GetBool("Atacar") && farrapo.GetComponent<NavMeshAgent>().isStopped);
 
         Random.InitState(1);
         farrapo.gameObject.SendMessage("Dispara");
-        Assert.True(farrapo.GetComponent<AudioSource>().isPlaying);
+        True(farrapo.GetComponent<AudioSource>().isPlaying);
         var cela = farrapo.ataquePrendeCela.GetComponent<ParticleSystem>();
         Cena.Segundos(0.9f);
-        Assert.False(cela.isPlaying);
+        False(cela.isPlaying);
         Cena.Segundos(0.2f);
-        Assert.True(cela.isPlaying);
-        farrapo.ataquePrendeCela.SendMessage("OnParticleCollision", jogador.gameObject);
-        Assert.Equal(new Vector3(9, 0, 9), jogador.transform.position);
-        Assert.Equal(180, jogador.transform.eulerAngles.y, 3);
-        Assert.True(farrapo.ataquePrendeCela.GetComponent<AudioSource>().isPlaying);
+        True(cela.isPlaying);
 
         farrapo.FarrapoTeleportaJogadorPreso();
-        Assert.True(animator.GetBool("risada") && sons.Tocou("RisadaCorvoCela"));
-        Assert.Equal(Vector3.zero, farrapo.transform.position);
+        True(animator.GetBool("risada") && sons.Tocou("RisadaCorvoCela"));
+        Equal(Vector3.zero, farrapo.transform.position);
     }
 
     [Fact]
@@ -83,13 +80,16 @@ public class FarrapoTests
             VidaJogador.vidaJogador = vida;
             prende.jaFoiPreso = preso;
             farrapo.Dispara();
-            Assert.Equal(cela, farrapo.GetComponent<AudioSource>().isPlaying);
-            Assert.Equal(!cela, farrapo.bolaDeFogo.isPlaying);
+            Equal(cela, farrapo.GetComponent<AudioSource>().isPlaying);
+            Equal(!cela, farrapo.bolaDeFogo.isPlaying);
         }
         prende.gameObject.SendMessage("OnParticleCollision", jogador.gameObject);
+        Equal(new Vector3(9, 0, 9), jogador.transform.position);
+        Equal(180, jogador.transform.eulerAngles.y, 3);
+        True(prende.GetComponent<AudioSource>().isPlaying);
         jogador.transform.position = Vector3.zero;
         prende.gameObject.SendMessage("OnParticleCollision", jogador.gameObject);
-        Assert.Equal(Vector3.zero, jogador.transform.position);
+        Equal(Vector3.zero, jogador.transform.position);
     }
 
     [Fact]
@@ -98,9 +98,9 @@ public class FarrapoTests
         Nova();
         var ataque = Cena.Novo<AtaqueInimigoFarrapo>(a => a.gameObject.AddComponent<ParticleSystem>());
         ataque.Entra(jogador.gameObject, "OnParticleCollision");
-        Assert.Equal(2, VidaJogador.vidaJogador);
-        Assert.True(ataque.farrapoAnimator.GetBool("risada") && ataque.canvas3D.GetBool("TomaDano"));
-        Assert.True(sons.Tocou("risadaFarrapo") && sons.Tocou("MarvinDano") && sons.Tocou("impactoAtaqueFarrapo"));
+        Equal(2, VidaJogador.vidaJogador);
+        True(ataque.farrapoAnimator.GetBool("risada") && ataque.canvas3D.GetBool("TomaDano"));
+        True(sons.Tocou("risadaFarrapo") && sons.Tocou("MarvinDano") && sons.Tocou("impactoAtaqueFarrapo"));
 
         var material = new Material();
         var farrapo = Cena.Novo<Farrapo>(f =>
@@ -109,15 +109,15 @@ public class FarrapoTests
             f.apareceColetavel = f.fragmento.gameObject.Poe<ApareceColetavel>(a => a.gameObject.AddComponent<MeshRenderer>());
         });
         farrapo.ReduzVida();
-        Assert.True(sons.Tocou("tomaDanoFarrapo") && farrapo.vidaCorvoHud.activeSelf);
+        True(sons.Tocou("tomaDanoFarrapo") && farrapo.vidaCorvoHud.activeSelf);
         VidaCorvo.vidaCorvo = 1;
         farrapo.ReduzVida();
-        Assert.True(sons.Tocou("farrapoDerrotado"));
+        True(sons.Tocou("farrapoDerrotado"));
         farrapo.gameObject.SendMessage("Farrapodissolve");
         farrapo.gameObject.SendMessage("DropaColetavel");
         Engine.Frames(120);
-        Assert.InRange(material.GetFloat("Vector1_FA8D061E"), 0.7f, 0.72f);
-        Assert.Equal(new Vector3(0, 1.5f, 0), farrapo.fragmento.position);
+        InRange(material.GetFloat("Vector1_FA8D061E"), 0.7f, 0.72f);
+        Equal(new Vector3(0, 1.5f, 0), farrapo.fragmento.position);
 
         var controle = Farrapo(new Vector3(0, 0, 100));
         controle.corvoProvocado = true;
@@ -129,16 +129,16 @@ public class FarrapoTests
         baixo.transform.position = new Vector3(5, 0, 0);
         Engine.Frames();
         baixo.Entra(jogador);
-        Assert.Equal(new Vector3(0, 0, 100), controle.transform.position);
+        Equal(new Vector3(0, 0, 100), controle.transform.position);
         cima.Entra(jogador);
-        Assert.False(andares.andarBaixo);
-        Assert.Equal(new Vector3(0, 50, 0), controle.transform.position);
-        Assert.Equal(new Vector3(0, 0, 100), cima.dustExplosion.transform.position);
-        Assert.True(cima.dustExplosion.isPlaying && sons.Tocou("CorvoTeleporte"));
+        False(andares.andarBaixo);
+        Equal(new Vector3(0, 50, 0), controle.transform.position);
+        Equal(new Vector3(0, 0, 100), cima.dustExplosion.transform.position);
+        True(cima.dustExplosion.isPlaying && sons.Tocou("CorvoTeleporte"));
         baixo.Entra(jogador);
-        Assert.True(andares.andarBaixo);
-        Assert.Equal(new Vector3(0, 0, 60), controle.transform.position);
-        Assert.Equal(new Vector3(5, 0, 0), baixo.dustExplosion.transform.position);
+        True(andares.andarBaixo);
+        Equal(new Vector3(0, 0, 60), controle.transform.position);
+        Equal(new Vector3(5, 0, 0), baixo.dustExplosion.transform.position);
     }
 
     static Animator Portao(bool fechado)
@@ -158,27 +158,27 @@ public class FarrapoTests
         fecha.farrapo.SetActive(false);
         Engine.Frames();
         fecha.Entra(jogador);
-        Assert.False(FechaTudo.dueloMasmorra || fecha.farrapo.activeSelf);
+        False(FechaTudo.dueloMasmorra || fecha.farrapo.activeSelf);
         cela.Entra(jogador);
-        Assert.True(ApareceFarrapo.playerEntrouCela && sons.Tocou("RisadaCorvoCela"));
+        True(ApareceFarrapo.playerEntrouCela && sons.Tocou("RisadaCorvoCela"));
         fecha.Entra(jogador);
         Engine.Frames();
-        Assert.True(FechaTudo.dueloMasmorra && fecha.farrapo.activeSelf && sons.Tocou("FechaTodosPortoes"));
-        Assert.All(portoes, p => Assert.True(p.GetBool("FechaPortao")));
+        True(FechaTudo.dueloMasmorra && fecha.farrapo.activeSelf && sons.Tocou("FechaTodosPortoes"));
+        All(portoes, p => True(p.GetBool("FechaPortao")));
         fecha.colliderPortaSalomão.enabled = true;
         Engine.Frames();
-        Assert.False(fecha.colliderPortaSalomão.enabled);
+        False(fecha.colliderPortaSalomão.enabled);
 
         VidaCorvo.farrapoMorreu = true;
         Cena.Segundos(3.9f);
-        Assert.False(sons.Tocou("AbreCelas") || fecha.colliderPortaSalomão.enabled);
+        False(sons.Tocou("AbreCelas") || fecha.colliderPortaSalomão.enabled);
         Cena.Segundos(0.2f);
-        Assert.True(sons.Tocou("AbreCelas") && fecha.colliderPortaSalomão.enabled);
-        Assert.All(portoes, p => Assert.False(p.GetBool("FechaPortao")));
+        True(sons.Tocou("AbreCelas") && fecha.colliderPortaSalomão.enabled);
+        All(portoes, p => False(p.GetBool("FechaPortao")));
         portoes[0].SetBool("FechaPortao", true);
         fecha.Entra(jogador);
         Cena.Segundos(5);
-        Assert.True(portoes[0].GetBool("FechaPortao") && !FechaTudo.dueloMasmorra);
+        True(portoes[0].GetBool("FechaPortao") && !FechaTudo.dueloMasmorra);
     }
 
     [Fact]
@@ -206,29 +206,29 @@ public class FarrapoTests
             s.GetComponent<MeshRenderer>().sharedMaterial.SetColor("Color_62C850EE", new Color(0.25f, 0.5f, 0.125f));
         });
         Engine.Frames();
-        Assert.Equal(new Color(0.5f, 1, 0.25f, 255), sombra.GetComponent<MeshRenderer>().material.GetColor("Color_62C850EE"));
+        Equal(new Color(0.5f, 1, 0.25f, 255), sombra.GetComponent<MeshRenderer>().material.GetColor("Color_62C850EE"));
         reseta.Entra(jogador);
-        Assert.True(reseta.ajudaSalomon_2.activeSelf && reseta.portao_2.GetBool("FechaPortao"));
+        True(reseta.ajudaSalomon_2.activeSelf && reseta.portao_2.GetBool("FechaPortao"));
 
         fecha.Entra(jogador);
-        Assert.True(fecha.ajudaSalomon.activeSelf);
+        True(fecha.ajudaSalomon.activeSelf);
         Cena.Segundos(0.95f);
-        Assert.True(portao.GetBool("FechaPortao"));
+        True(portao.GetBool("FechaPortao"));
         Cena.Segundos(0.82f);
-        Assert.True(sons.Tocou("umPortaoFecha"));
+        True(sons.Tocou("umPortaoFecha"));
         Cena.Segundos(3);
-        Assert.False(fecha.gameObject.activeSelf);
+        False(fecha.gameObject.activeSelf);
 
         ajuda.Entra(jogador);
-        Assert.True(sons.Tocou("RisadaCorvoCela"));
+        True(sons.Tocou("RisadaCorvoCela"));
         Cena.Segundos(5.1f);
-        Assert.True(ajuda.maoSalomon.activeSelf && ajuda.sombraSalomon[0].activeSelf && ajuda.GetComponent<AudioSource>().isPlaying);
-        Assert.True(ajuda.maoSalomon.GetComponent<Animator>().GetBool("jogadorpreso"));
+        True(ajuda.maoSalomon.activeSelf && ajuda.sombraSalomon[0].activeSelf && ajuda.GetComponent<AudioSource>().isPlaying);
+        True(ajuda.maoSalomon.GetComponent<Animator>().GetBool("jogadorpreso"));
         Cena.Segundos(5.5f);
-        Assert.False(portao.GetBool("FechaPortao"));
-        Assert.True(VidaJogador.vidaJogador == 2 && ajuda.canvas3D.GetBool("TomaDano") && sons.Tocou("abrePortao"));
+        False(portao.GetBool("FechaPortao"));
+        True(VidaJogador.vidaJogador == 2 && ajuda.canvas3D.GetBool("TomaDano") && sons.Tocou("abrePortao"));
         Cena.Segundos(4.5f);
-        Assert.False(ajuda.gameObject.activeSelf || ajuda.maoSalomon.activeSelf);
+        False(ajuda.gameObject.activeSelf || ajuda.maoSalomon.activeSelf);
     }
 
     [Fact]
@@ -244,7 +244,7 @@ public class FarrapoTests
             Engine.Frames();
             fecha.Entra(jogador);
             Cena.Segundos(2);
-            Assert.False(fecha.ajudaSalomon.activeSelf || fecha.GetComponent<Animator>().GetBool("FechaPortao"));
+            False(fecha.ajudaSalomon.activeSelf || fecha.GetComponent<Animator>().GetBool("FechaPortao"));
         }
 
         var abre = Cena.Novo<AbrePortaoNovamente>(a => a.gameObject.AddComponent<BoxCollider>());
@@ -254,15 +254,15 @@ public class FarrapoTests
         Engine.Frames();
         FechaTudo.dueloMasmorra = true;
         abre.Entra(jogador);
-        Assert.True(abre.ajudaSalomon3.activeSelf && abre.portao3_obj.GetBool("FechaPortao"));
+        True(abre.ajudaSalomon3.activeSelf && abre.portao3_obj.GetBool("FechaPortao"));
         FechaTudo.dueloMasmorra = false;
         abre.Entra(jogador);
-        Assert.True(!abre.portao3_obj.GetBool("FechaPortao") && abre.sombraMaoSalomon.GetBool("someSombra"));
-        Assert.False(abre.somMaoSalomon.isPlaying || abre.ajudaSalomon3.activeSelf || abre.GetComponent<Collider>().enabled);
-        Assert.True(abre.colliderPortaSalomao.enabled);
+        True(!abre.portao3_obj.GetBool("FechaPortao") && abre.sombraMaoSalomon.GetBool("someSombra"));
+        False(abre.somMaoSalomon.isPlaying || abre.ajudaSalomon3.activeSelf || abre.GetComponent<Collider>().enabled);
+        True(abre.colliderPortaSalomao.enabled);
 
         abre.portao3_obj.SetBool("FechaPortao", true);
         abre.Entra(jogador);
-        Assert.True(!abre.portao3_obj.GetBool("FechaPortao") && sons.Tocou("abrePortao") && !abre.gameObject.activeSelf);
+        True(!abre.portao3_obj.GetBool("FechaPortao") && sons.Tocou("abrePortao") && !abre.gameObject.activeSelf);
     }
 }

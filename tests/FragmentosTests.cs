@@ -2,6 +2,7 @@ using System.Linq;
 using TMPro;
 using UnityEngine;
 using Xunit;
+using static Xunit.Assert;
 
 public class FragmentosTests
 {
@@ -22,16 +23,16 @@ public class FragmentosTests
         {
             chaves[i].Entra(jogador);
             Engine.Frames();
-            Assert.Equal((i + 1) + " / 6", texto.text);
-            Assert.True(hud[i].activeSelf);
-            Assert.False(chaves[i].gameObject.activeSelf);
+            Equal((i + 1) + " / 6", texto.text);
+            True(hud[i].activeSelf);
+            False(chaves[i].gameObject.activeSelf);
         }
-        Assert.True(sons.Tocou("PegouChave"));
-        Assert.False(sons.Tocou("TodasChaves"));
+        True(sons.Tocou("PegouChave"));
+        False(sons.Tocou("TodasChaves"));
 
         chaves[6].Entra(jogador);
         Engine.Frames();
-        Assert.True(sons.Tocou("TodasChaves"));
-        Assert.Equal("6 / 6", texto.text);
+        True(sons.Tocou("TodasChaves"));
+        Equal("6 / 6", texto.text);
     }
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Xunit.Assert;
 
 public class OlharTests
 {
@@ -32,20 +33,20 @@ public class OlharTests
         var brilho = porta.GetComponent<ObjetoSelecionado>();
         var sons = Object.FindObjectOfType<AudioManager>();
         Cena.Segundos(1);
-        Assert.True(sons.Tocou("PortaCerta"));
-        Assert.Same(brilho.selecionado, brilho.porta.material);
-        Assert.True(brilho.shaderSelecao.GetColor("Color_F1BC0D").r > 1);
-        Assert.False(sons.Tocou("PortaAndando"));
+        True(sons.Tocou("PortaCerta"));
+        Same(brilho.selecionado, brilho.porta.material);
+        True(brilho.shaderSelecao.GetColor("Color_F1BC0D").r > 1);
+        False(sons.Tocou("PortaAndando"));
 
         Cena.Segundos(0.7f);
-        Assert.True(sons.Tocou("PortaAndando"));
-        Assert.False(porta.pointerJogador.activeSelf);
-        Assert.True(porta.GetComponent<Animator>().GetBool("OlhouPorta"));
-        Assert.True(ObjetoSelecionado.selecionouPorta);
+        True(sons.Tocou("PortaAndando"));
+        False(porta.pointerJogador.activeSelf);
+        True(porta.GetComponent<Animator>().GetBool("OlhouPorta"));
+        True(ObjetoSelecionado.selecionouPorta);
 
         porta.gameObject.SendMessage("AbrirPorta");
-        Assert.True(porta.fumaca.isPlaying && porta.fumaca2.isPlaying);
-        Assert.False(porta.planoPreto.activeSelf);
+        True(porta.fumaca.isPlaying && porta.fumaca2.isPlaying);
+        False(porta.planoPreto.activeSelf);
     }
 
     [Fact]
@@ -57,16 +58,16 @@ public class OlharTests
         Cena.Segundos(1);
         Olha(180);
         Cena.Segundos(1.2f);
-        Assert.Equal(0, frente.counter);
+        Equal(0, frente.counter);
         Olha(0);
         Cena.Segundos(1);
-        Assert.False(frente.GetComponent<Animator>().GetBool("OlhouPorta"));
+        False(frente.GetComponent<Animator>().GetBool("OlhouPorta"));
 
         Cena.Segundos(1);
         Olha(90);
         Cena.Segundos(2);
-        Assert.True(frente.GetComponent<Animator>().GetBool("OlhouPorta"));
-        Assert.False(direita.GetComponent<Animator>().GetBool("OlhouPorta"));
+        True(frente.GetComponent<Animator>().GetBool("OlhouPorta"));
+        False(direita.GetComponent<Animator>().GetBool("OlhouPorta"));
     }
 
     [Fact]
@@ -84,20 +85,20 @@ public class OlharTests
         Engine.Frames();
         Olha(0);
         Engine.Frames();
-        Assert.True(livro.livro.GetBool("OlhouLivro"));
+        True(livro.livro.GetBool("OlhouLivro"));
         livro.transform.position = new Vector3(0, 0, 6);
         Engine.Frames();
-        Assert.Equal(new Vector3(0, 0, 5), jogador.transform.position);
+        Equal(new Vector3(0, 0, 5), jogador.transform.position);
 
         Olha(90);
         Engine.Frames(10);
-        Assert.False(livro.livro.GetBool("OlhouLivro"));
-        Assert.Equal(30, teste.transform.eulerAngles.y, 3);
+        False(livro.livro.GetBool("OlhouLivro"));
+        Equal(30, teste.transform.eulerAngles.y, 3);
 
         var camera = Cena.Novo<CameraAnimacao>();
         camera.gameObject.AddComponent<Animator>();
         camera.gameObject.SendMessage("Mexecamera");
-        Assert.True(camera.GetComponent<Animator>().GetBool("CameraTrigger"));
+        True(camera.GetComponent<Animator>().GetBool("CameraTrigger"));
     }
 
     [Fact]
@@ -112,18 +113,18 @@ public class OlharTests
         camera.transform.position = new Vector3(0, 1, 10);
         var evento = Cena.Novo<AvancaCameraTrue>();
         Engine.Frames();
-        Assert.True(cenario.activeSelf);
+        True(cenario.activeSelf);
 
         evento.gameObject.SendMessage("AvancaCamera");
         Cena.Segundos(1);
-        Assert.True(camera.canvasAnimator.GetBool("TrocaCena"));
-        Assert.False(tela.gameObject.activeSelf);
+        True(camera.canvasAnimator.GetBool("TrocaCena"));
+        False(tela.gameObject.activeSelf);
         Cena.Segundos(0.7f);
-        Assert.Equal(new Vector3(0, 1, 13.2f), camera.transform.position);
-        Assert.True(tela.gameObject.activeSelf);
+        Equal(new Vector3(0, 1, 13.2f), camera.transform.position);
+        True(tela.gameObject.activeSelf);
         Engine.Frames(5);
-        Assert.Equal("Fornalha", Cena.Cenario);
-        Assert.Equal("100%", tela.porcentagem.text);
+        Equal("Fornalha", Cena.Cenario);
+        Equal("100%", tela.porcentagem.text);
     }
 
     [Fact]
@@ -138,7 +139,7 @@ public class OlharTests
             pocao.transform.position = new Vector3(0, 0, z);
             gaze.mira.SetActive(mira);
             Engine.Frames();
-            Assert.Equal(mostra, gaze.textoPocao.activeSelf);
+            Equal(mostra, gaze.textoPocao.activeSelf);
         }
     }
 }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
+using static Xunit.Assert;
 
 public class PauseTests
 {
@@ -43,22 +44,22 @@ public class PauseTests
         var bola = Ataque("BoladeFogoCorvoBaixo");
         Ataque("BoladeFogoCorvoCima");
         var pausa = Escape();
-        Assert.False(cima.activeSelf);
-        Assert.True(AudioListener.pause && PauseMenu.menuAtivo && Time.timeScale == 0.2f && sons.Tocou("Todas as chaves"));
-        Assert.True(pausa.menuPause.activeSelf && pausa.PauseCamera.activeSelf);
-        Assert.True(baixo.GetComponent<NavMeshAgent>().isStopped && !baixo.GetComponent<CorvoController>().enabled);
-        Assert.Equal(0, baixo.GetComponent<Animator>().speed);
-        Assert.True(bola.isPaused && pausa.ataqueJogador.isPaused);
-        Assert.Equal(0, pausa.ampulheta.speed);
+        False(cima.activeSelf);
+        True(AudioListener.pause && PauseMenu.menuAtivo && Time.timeScale == 0.2f && sons.Tocou("Todas as chaves"));
+        True(pausa.menuPause.activeSelf && pausa.PauseCamera.activeSelf);
+        True(baixo.GetComponent<NavMeshAgent>().isStopped && !baixo.GetComponent<CorvoController>().enabled);
+        Equal(0, baixo.GetComponent<Animator>().speed);
+        True(bola.isPaused && pausa.ataqueJogador.isPaused);
+        Equal(0, pausa.ampulheta.speed);
 
         CoolDownAtaque.podeAtacar = false;
         Escape(pausa);
-        Assert.True(!AudioListener.pause && !PauseMenu.menuAtivo && Time.timeScale == 1 && CoolDownAtaque.podeAtacar);
-        Assert.True(!pausa.menuPause.activeSelf && !pausa.PauseCamera.activeSelf && Cursor.lockState == CursorLockMode.Locked);
-        Assert.True(!baixo.GetComponent<NavMeshAgent>().isStopped && baixo.GetComponent<CorvoController>().enabled);
-        Assert.Equal(1, baixo.GetComponent<Animator>().speed);
-        Assert.True(bola.isPlaying && pausa.ataqueJogador.isPlaying);
-        Assert.Equal(1, pausa.ampulheta.speed);
+        True(!AudioListener.pause && !PauseMenu.menuAtivo && Time.timeScale == 1 && CoolDownAtaque.podeAtacar);
+        True(!pausa.menuPause.activeSelf && !pausa.PauseCamera.activeSelf && Cursor.lockState == CursorLockMode.Locked);
+        True(!baixo.GetComponent<NavMeshAgent>().isStopped && baixo.GetComponent<CorvoController>().enabled);
+        Equal(1, baixo.GetComponent<Animator>().speed);
+        True(bola.isPlaying && pausa.ataqueJogador.isPlaying);
+        Equal(1, pausa.ampulheta.speed);
     }
 
     [Fact]
@@ -74,15 +75,15 @@ public class PauseTests
         new GameObject("Portao 2_obj").AddComponent<Animator>();
         new GameObject("Portao 3_obj").AddComponent<Animator>();
         var pausa = Escape();
-        Assert.False(farrapo.activeSelf);
-        Assert.True(!farrapo.GetComponent<FarrapoController>().enabled && bola.isPaused && cela.isPaused);
-        Assert.True(farrapo.GetComponent<Animator>().speed == 0 && mao.speed == 0);
+        False(farrapo.activeSelf);
+        True(!farrapo.GetComponent<FarrapoController>().enabled && bola.isPaused && cela.isPaused);
+        True(farrapo.GetComponent<Animator>().speed == 0 && mao.speed == 0);
         Escape(pausa);
-        Assert.True(farrapo.GetComponent<FarrapoController>().enabled && bola.isPlaying && cela.isPlaying);
-        Assert.True(farrapo.GetComponent<Animator>().speed == 1 && mao.speed == 1);
+        True(farrapo.GetComponent<FarrapoController>().enabled && bola.isPlaying && cela.isPlaying);
+        True(farrapo.GetComponent<Animator>().speed == 1 && mao.speed == 1);
 
         VidaJogador.vidaJogador = 0;
         Escape(pausa);
-        Assert.True(!PauseMenu.menuAtivo && !AudioListener.pause && Time.timeScale == 1 && !pausa.menuPause.activeSelf);
+        True(!PauseMenu.menuAtivo && !AudioListener.pause && Time.timeScale == 1 && !pausa.menuPause.activeSelf);
     }
 }

@@ -2,6 +2,7 @@ using System.Linq;
 using TMPro;
 using UnityEngine;
 using Xunit;
+using static Xunit.Assert;
 
 public class SaidaTests
 {
@@ -23,43 +24,43 @@ public class SaidaTests
         porta.gameObject.Poe<SonsPorta>();
         var fim = Cena.Novo<FimdeJogo>(f => { f.transform.parent = porta.transform; f.GameManager.AddComponent<AudioSource>().Play(); f.panelLoading.SetActive(false); });
         Engine.Frames();
-        Assert.Single(planos, p => p.activeSelf);
+        Single(planos, p => p.activeSelf);
 
         fumaca.planoFimJogo.SetActive(false);
         fumaca.AtivaFumacaPorta();
         Engine.Frames();
-        Assert.True(fumaca.fumacaPreta.isPlaying && !fumaca.fumacaPorta.isPlaying);
-        Assert.True(fumaca.transform.GetChild(4).GetComponent<Collider>().enabled);
+        True(fumaca.fumacaPreta.isPlaying && !fumaca.fumacaPorta.isPlaying);
+        True(fumaca.transform.GetChild(4).GetComponent<Collider>().enabled);
         fumaca.DesativaFumacaPorta();
         Engine.Frames();
-        Assert.False(fumaca.transform.GetChild(4).GetComponent<Collider>().enabled);
+        False(fumaca.transform.GetChild(4).GetComponent<Collider>().enabled);
         fumaca.planoFimJogo.SetActive(true);
         fumaca.AtivaFumacaPorta();
-        Assert.True(fumaca.fumacaPorta.isPlaying);
+        True(fumaca.fumacaPorta.isPlaying);
 
         porta.gameObject.SendMessage("FechaPorta");
         porta.gameObject.SendMessage("SomAbrePorta");
-        Assert.True(sons.Tocou("FechaPorta") && !sons.Tocou("AbrePorta"));
+        True(sons.Tocou("FechaPorta") && !sons.Tocou("AbrePorta"));
         fim.Entra(jogador);
         Engine.Frames();
-        Assert.Equal("Fornalha", Cena.Cenario);
-        Assert.False(fim.panelLoading.activeSelf);
+        Equal("Fornalha", Cena.Cenario);
+        False(fim.panelLoading.activeSelf);
 
         porta.SetBool("AbrePorta", true);
         porta.gameObject.SendMessage("SomAbrePorta");
-        Assert.True(sons.Tocou("AbrePorta"));
+        True(sons.Tocou("AbrePorta"));
         fim.Entra(jogador);
-        Assert.False(fim.GameManager.GetComponent<AudioSource>().isPlaying);
-        Assert.True(fim.panelLoading.activeSelf);
+        False(fim.GameManager.GetComponent<AudioSource>().isPlaying);
+        True(fim.panelLoading.activeSelf);
         Engine.Frames();
-        Assert.Equal("Masmorra", Cena.Cenario);
+        Equal("Masmorra", Cena.Cenario);
 
         var marca = new GameObject("Marca");
         Cena.Novo<SelecionaPlano>();
         Engine.Press(KeyCode.R);
         Engine.Frames();
-        Assert.Equal("Masmorra", Cena.Cenario);
-        Assert.Null(GameObject.Find("Marca"));
+        Equal("Masmorra", Cena.Cenario);
+        Null(GameObject.Find("Marca"));
     }
 
     [Fact]
@@ -73,10 +74,10 @@ public class SaidaTests
             ChavesColetadas.chavesColetadas = fragmentos;
             errada.planoSaida.SetActive(plano);
             errada.Entra(jogador, "OnTriggerStay");
-            Assert.Equal(aviso, errada.textAviso.text);
+            Equal(aviso, errada.textAviso.text);
         }
         errada.Entra(jogador, "OnTriggerExit");
-        Assert.Equal(" ", errada.textAviso.text);
+        Equal(" ", errada.textAviso.text);
     }
 
     [Fact]
@@ -93,26 +94,26 @@ public class SaidaTests
         masmorra.temporizador_txt.gameObject.SetActive(false);
         VidaJogador.vidaJogador = 3;
         Engine.Frames(60);
-        Assert.False(temporizador.temporizador_txt.gameObject.activeSelf || masmorra.temporizador_txt.gameObject.activeSelf);
+        False(temporizador.temporizador_txt.gameObject.activeSelf || masmorra.temporizador_txt.gameObject.activeSelf);
 
         ChavesColetadas.chavesColetadas = 6;
         Engine.Frames(2);
         var som = temporizador.somFlamethrower[0];
-        Assert.True(som.isPlaying && som.loop && som.volume == 1);
-        Assert.True(temporizador.esquentaFornalha[0].GetBool("fogoConstante") && temporizador.luzEsquentaCenario.GetBool("esquentaCenario"));
-        Assert.True(temporizador.temporizador_txt.gameObject.activeSelf && masmorra.temporizador_txt.gameObject.activeSelf);
+        True(som.isPlaying && som.loop && som.volume == 1);
+        True(temporizador.esquentaFornalha[0].GetBool("fogoConstante") && temporizador.luzEsquentaCenario.GetBool("esquentaCenario"));
+        True(temporizador.temporizador_txt.gameObject.activeSelf && masmorra.temporizador_txt.gameObject.activeSelf);
         Cena.Segundos(20);
-        Assert.Equal("40", temporizador.temporizador_txt.text);
+        Equal("40", temporizador.temporizador_txt.text);
         PauseMenu.menuAtivo = true;
         Cena.Segundos(30);
         PauseMenu.menuAtivo = false;
-        Assert.Equal("40", masmorra.temporizador_txt.text);
+        Equal("40", masmorra.temporizador_txt.text);
         Cena.Segundos(39.5f);
-        Assert.Equal(3, VidaJogador.vidaJogador);
+        Equal(3, VidaJogador.vidaJogador);
         Cena.Segundos(1);
-        Assert.Equal(0, VidaJogador.vidaJogador);
-        Assert.Equal("0", temporizador.temporizador_txt.text);
-        Assert.Equal("0", masmorra.temporizador_txt.text);
+        Equal(0, VidaJogador.vidaJogador);
+        Equal("0", temporizador.temporizador_txt.text);
+        Equal("0", masmorra.temporizador_txt.text);
     }
 
     static TextMeshProUGUI Informacoes()
@@ -129,21 +130,21 @@ public class SaidaTests
         var informacoes = Informacoes();
         var objetivo = Cena.Novo<ObjetivoFornalha>(o => { o.gameObject.AddComponent<TextMeshProUGUI>(); o.informacoesGerais = informacoes.gameObject; });
         Cena.Segundos(5.2f);
-        Assert.Equal("", informacoes.text);
+        Equal("", informacoes.text);
         Cena.Segundos(0.2f);
-        Assert.Equal("Colete todos os fragmentos de chave", objetivo.GetComponent<TextMeshProUGUI>().text);
-        Assert.True(informacoes.GetComponent<Animator>().GetBool("areaNova"));
+        Equal("Colete todos os fragmentos de chave", objetivo.GetComponent<TextMeshProUGUI>().text);
+        True(informacoes.GetComponent<Animator>().GetBool("areaNova"));
         objetivo.corvoBaixo.SetActive(false);
         objetivo.corvoCima.SetActive(false);
         ChavesColetadas.chavesColetadas = 5;
         Engine.Frames();
-        Assert.Equal("Colete todos os fragmentos de chave", informacoes.text);
+        Equal("Colete todos os fragmentos de chave", informacoes.text);
         objetivo.corvoBaixo.SetActive(true);
         Engine.Frames();
-        Assert.Equal("Derrote o feiticeiro para obter o último fragmento de chave", informacoes.text);
+        Equal("Derrote o feiticeiro para obter o último fragmento de chave", informacoes.text);
         ChavesColetadas.chavesColetadas = 6;
         Engine.Frames();
-        Assert.Equal("Procure pela saída através das portas antes que acabe o tempo", objetivo.GetComponent<TextMeshProUGUI>().text);
+        Equal("Procure pela saída através das portas antes que acabe o tempo", objetivo.GetComponent<TextMeshProUGUI>().text);
     }
 
     [Fact]
@@ -152,19 +153,19 @@ public class SaidaTests
         Cena.Nova("Masmorra");
         var objetivo = Informacoes().gameObject.Poe<ObjetivoMasmorra>();
         Cena.Segundos(5.4f);
-        Assert.Equal("Colete todos os fragmentos de chave", objetivo.objetivo_txt.text);
+        Equal("Colete todos os fragmentos de chave", objetivo.objetivo_txt.text);
         ChavesColetadas.chavesColetadas = 5;
         Engine.Frames();
-        Assert.Equal("Procure pelo feiticeiro para obter o último fragmento de chave", objetivo.objetivo_txt.text);
+        Equal("Procure pelo feiticeiro para obter o último fragmento de chave", objetivo.objetivo_txt.text);
         FechaTudo.dueloMasmorra = true;
         Engine.Frames();
-        Assert.Equal("Duele com o feiticeiro", objetivo.objetivo_txt.text);
+        Equal("Duele com o feiticeiro", objetivo.objetivo_txt.text);
         FechaTudo.dueloMasmorra = false;
         objetivo.farrapo.SetActive(false);
         Engine.Frames();
-        Assert.Equal("Colete todos os fragmentos de chave", objetivo.GetComponent<TextMeshProUGUI>().text);
+        Equal("Colete todos os fragmentos de chave", objetivo.GetComponent<TextMeshProUGUI>().text);
         ChavesColetadas.chavesColetadas = 6;
         Engine.Frames();
-        Assert.Equal("Procure pela saída através das portas antes que acabe o tempo", objetivo.objetivo_txt.text);
+        Equal("Procure pela saída através das portas antes que acabe o tempo", objetivo.objetivo_txt.text);
     }
 }

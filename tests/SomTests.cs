@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.Audio;
 using Xunit;
+using static Xunit.Assert;
 
 public class SomTests
 {
@@ -15,15 +16,15 @@ public class SomTests
             a.sounds = new[] { new Sound { name = "Vento", clip = new AudioClip(), loop = true }, new Sound { name = "Fogo" } };
         });
         var fontes = sons.gameObject.GetComponents<AudioSource>();
-        Assert.Equal(2, fontes.Length);
-        Assert.Same(sons.sounds[0].clip, fontes[0].clip);
-        Assert.True(fontes[0].loop && !fontes[1].loop);
-        Assert.Same(mixer, fontes[1].outputAudioMixerGroup);
+        Equal(2, fontes.Length);
+        Same(sons.sounds[0].clip, fontes[0].clip);
+        True(fontes[0].loop && !fontes[1].loop);
+        Same(mixer, fontes[1].outputAudioMixerGroup);
 
         sons.Play("Vento");
-        Assert.True(fontes[0].isPlaying && !fontes[1].isPlaying);
-        Assert.InRange(fontes[0].volume, 0.71f, 0.79f);
-        Assert.InRange(fontes[0].pitch, 0.95f, 1.05f);
+        True(fontes[0].isPlaying && !fontes[1].isPlaying);
+        InRange(fontes[0].volume, 0.71f, 0.79f);
+        InRange(fontes[0].pitch, 0.95f, 1.05f);
     }
 
     [Fact]
@@ -33,14 +34,14 @@ public class SomTests
         ChavesColetadas.chavesColetadas = 2;
         var sons = Cena.Sons("PegouChave");
         sons.Play("Nada");
-        Assert.Contains("Sound: Nada not found!", Cena.Log.ToString());
-        Assert.False(sons.Tocou("PegouChave"));
+        Contains("Sound: Nada not found!", Cena.Log.ToString());
+        False(sons.Tocou("PegouChave"));
 
         sons.Play("PegouChave");
-        Assert.InRange(sons.sounds[0].source.pitch, 0.95f, 1.05f);
+        InRange(sons.sounds[0].source.pitch, 0.95f, 1.05f);
         ChavesColetadas.chavesColetadas = 3;
         sons.Play("PegouChave");
-        Assert.InRange(sons.sounds[0].source.pitch, 1.2f, 1.3f);
+        InRange(sons.sounds[0].source.pitch, 1.2f, 1.3f);
     }
 
     [Fact]
@@ -56,8 +57,8 @@ public class SomTests
             });
             Engine.Frames();
             var fonte = tocador.GetComponent<AudioSource>();
-            Assert.Equal(musica >= 0, fonte.isPlaying);
-            if (musica >= 0) Assert.Same(tocador.SceneMusic[musica], fonte.clip);
+            Equal(musica >= 0, fonte.isPlaying);
+            if (musica >= 0) Same(tocador.SceneMusic[musica], fonte.clip);
         }
     }
 }

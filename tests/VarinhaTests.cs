@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Xunit.Assert;
 
 public class VarinhaTests
 {
@@ -22,31 +23,31 @@ public class VarinhaTests
     {
         var ataque = Varinha();
         ataque.gameObject.SendMessage("jogadorAtacou");
-        Assert.True(Object.FindObjectOfType<AudioManager>().Tocou("BoladeFogoCooldown"));
-        Assert.True(ataque.efeitoCarregandoVarinha.GetComponent<ParticleSystem>().isPlaying);
-        Assert.True(ataque.efeitoCarregandoVarinha.GetComponent<Animator>().GetBool("carregaBoladeFogo"));
-        Assert.True(ataque.particulaAtirando.GetComponent<ParticleSystem>().isPlaying);
-        Assert.True(ataque.animaCoolDown.GetBool("podeAnimar") && ataque.circuloCooldown.GetBool("ativaCoolDown"));
+        True(Object.FindObjectOfType<AudioManager>().Tocou("BoladeFogoCooldown"));
+        True(ataque.efeitoCarregandoVarinha.GetComponent<ParticleSystem>().isPlaying);
+        True(ataque.efeitoCarregandoVarinha.GetComponent<Animator>().GetBool("carregaBoladeFogo"));
+        True(ataque.particulaAtirando.GetComponent<ParticleSystem>().isPlaying);
+        True(ataque.animaCoolDown.GetBool("podeAnimar") && ataque.circuloCooldown.GetBool("ativaCoolDown"));
 
         var botao = new GameObject("Botao") { tag = "Botao" };
         botao.transform.position = new Vector3(0, 0, 3);
         botao.AddComponent<BoxCollider>();
         var varinha = Cena.Novo<RayCastVarinha>(r => r.mira.AddComponent<MeshRenderer>());
         Engine.Frames();
-        Assert.True(varinha.mensagemAperteEspaco.activeSelf);
-        Assert.Same(varinha.branco, varinha.mira.GetComponent<Renderer>().material);
+        True(varinha.mensagemAperteEspaco.activeSelf);
+        Same(varinha.branco, varinha.mira.GetComponent<Renderer>().material);
         varinha.efeitoVarinha.SetActive(false);
         Engine.Frames();
-        Assert.False(varinha.mensagemAperteEspaco.activeSelf);
-        Assert.Same(varinha.verde, varinha.mira.GetComponent<Renderer>().material);
+        False(varinha.mensagemAperteEspaco.activeSelf);
+        Same(varinha.verde, varinha.mira.GetComponent<Renderer>().material);
 
         var fps = Cena.Novo<FPSVarinha>();
         var mira = Cena.Novo<MiraChaoRaio>(m => m.pescoco = fps.pescoco);
         fps.pescoco.eulerAngles = new Vector3(45, 40, 0);
         Engine.Frames(2);
-        Assert.Equal(45, fps.transform.eulerAngles.x, 2);
-        Assert.Equal(0, fps.transform.eulerAngles.y, 2);
-        Assert.Equal(0.875f, mira.transform.localPosition.z, 2);
+        Equal(45, fps.transform.eulerAngles.x, 2);
+        Equal(0, fps.transform.eulerAngles.y, 2);
+        Equal(0.875f, mira.transform.localPosition.z, 2);
     }
 
     [Fact]
@@ -58,21 +59,21 @@ public class VarinhaTests
         efeito.Stop();
         Cena.Segundos(1);
         ataque.gameObject.SendMessage("jogadorAtacou");
-        Assert.False(efeito.isPlaying);
-        Assert.Contains("Voce não pode atacar por enquanto!", Cena.Log.ToString());
+        False(efeito.isPlaying);
+        Contains("Voce não pode atacar por enquanto!", Cena.Log.ToString());
 
         PauseMenu.menuAtivo = true;
         Cena.Segundos(5);
         PauseMenu.menuAtivo = false;
         Cena.Segundos(1.5f);
-        Assert.False(CoolDownAtaque.podeAtacar);
+        False(CoolDownAtaque.podeAtacar);
         Cena.Segundos(0.6f);
-        Assert.True(CoolDownAtaque.podeAtacar);
+        True(CoolDownAtaque.podeAtacar);
 
         PauseMenu.menuAtivo = true;
         Engine.Frames();
         ataque.gameObject.SendMessage("jogadorAtacou");
         PauseMenu.menuAtivo = false;
-        Assert.False(efeito.isPlaying);
+        False(efeito.isPlaying);
     }
 }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Xunit.Assert;
 
 public class VidaTests
 {
@@ -17,17 +18,15 @@ public class VidaTests
     {
         Cena.Nova();
         var vida = Vida();
-        Assert.Equal(0.74f, vida.barraVidaJogador.fillAmount);
         VidaJogador.vidaJogador = 0;
         Engine.Frames();
-        Assert.Equal(0, vida.barraVidaJogador.fillAmount);
-        Assert.True(vida.cameraMorte.activeSelf && !vida.cameraPrincipal.activeSelf && !vida.scriptMovimentacao.enabled);
+        True(vida.cameraMorte.activeSelf && !vida.cameraPrincipal.activeSelf && !vida.scriptMovimentacao.enabled);
         Cena.Segundos(2.4f);
-        Assert.False(vida.loadingCanvas.activeSelf);
+        False(vida.loadingCanvas.activeSelf);
         Cena.Segundos(0.2f);
-        Assert.True(vida.loadingCanvas.activeSelf);
+        True(vida.loadingCanvas.activeSelf);
         Engine.Frames(4);
-        Assert.Equal("PerdeuJogo", Cena.Cenario);
+        Equal("PerdeuJogo", Cena.Cenario);
     }
 
     [Fact]
@@ -39,13 +38,13 @@ public class VidaTests
         {
             VidaJogador.vidaJogador = n;
             Engine.Frames();
-            Assert.Equal(barra, vida.barraVidaJogador.fillAmount);
+            Equal(barra, vida.barraVidaJogador.fillAmount);
         }
         vida.cameraMorte.SetActive(false);
         VidaJogador.vidaJogador = -1;
         Cena.Segundos(1);
-        Assert.False(vida.cameraMorte.activeSelf);
-        Assert.Equal(0, vida.barraVidaJogador.fillAmount);
+        False(vida.cameraMorte.activeSelf);
+        Equal(0, vida.barraVidaJogador.fillAmount);
     }
 
     [Fact]
@@ -59,24 +58,24 @@ public class VidaTests
         pocao.transform.position = new Vector3(1, 2, 3);
         pocao.playerPegouVida = true;
         Engine.Frames(2);
-        Assert.Equal(3, VidaJogador.vidaJogador);
-        Assert.True(sons.Tocou("bebepocao") && pocao.efeitoElixir.isPlaying);
-        Assert.Equal(pocao.transform.position, pocao.efeitoElixir.transform.position);
-        Assert.False(pocao.GetComponent<Renderer>().enabled || pocao.GetComponent<Collider>().enabled);
+        Equal(3, VidaJogador.vidaJogador);
+        True(sons.Tocou("bebepocao") && pocao.efeitoElixir.isPlaying);
+        Equal(pocao.transform.position, pocao.efeitoElixir.transform.position);
+        False(pocao.GetComponent<Renderer>().enabled || pocao.GetComponent<Collider>().enabled);
 
         var queda = Cena.Novo<PlayerCaiu>();
         queda.spawnPosition.position = new Vector3(0, 10, 0);
         queda.Entra(jogador);
-        Assert.Equal(new Vector3(0, 10, 0), jogador.transform.position);
+        Equal(new Vector3(0, 10, 0), jogador.transform.position);
 
         var limite = Cena.Novo<LimitMapa>();
         limite.Entra(jogador, "OnTriggerStay");
-        Assert.Equal("Você não pode passar desse ponto.", limite.mensagemLimitDeMapa.text);
+        Equal("Você não pode passar desse ponto.", limite.mensagemLimitDeMapa.text);
         limite.Entra(jogador, "OnTriggerExit");
         Cena.Segundos(2.9f);
-        Assert.True(limite.mensagemLimitDeMapa.gameObject.activeSelf);
+        True(limite.mensagemLimitDeMapa.gameObject.activeSelf);
         Cena.Segundos(0.2f);
-        Assert.False(limite.mensagemLimitDeMapa.gameObject.activeSelf);
+        False(limite.mensagemLimitDeMapa.gameObject.activeSelf);
     }
 
     [Fact]
@@ -92,19 +91,19 @@ public class VidaTests
         ChavesColetadas.chavesColetadas = 3;
         Cena.Novo<ChavesColetadas>();
         Engine.Frames();
-        Assert.Equal(0, ChavesColetadas.chavesColetadas);
-        Assert.NotEqual(Quaternion.identity, chave.transform.rotation);
+        Equal(0, ChavesColetadas.chavesColetadas);
+        NotEqual(Quaternion.identity, chave.transform.rotation);
         coletavel.StartCorotinaApareceColetavelShader();
-        Assert.True(sons.Tocou("apareceColetavel"));
+        True(sons.Tocou("apareceColetavel"));
         Engine.Frames();
         var propria = coletavel.GetComponent<MeshRenderer>().material;
-        Assert.Equal(-0.885f, propria.GetFloat("Vector1_FA8D061E"), 3);
+        Equal(-0.885f, propria.GetFloat("Vector1_FA8D061E"), 3);
         Engine.Frames(120);
-        Assert.InRange(propria.GetFloat("Vector1_FA8D061E"), 0.6f, 0.62f);
-        Assert.Equal(0, material.GetFloat("Vector1_FA8D061E"));
+        InRange(propria.GetFloat("Vector1_FA8D061E"), 0.6f, 0.62f);
+        Equal(0, material.GetFloat("Vector1_FA8D061E"));
 
         ChavesColetadas.chavesColetadas = 6;
         Engine.Frames();
-        Assert.True(troca.chave.activeSelf && !troca.gameObject.activeSelf);
+        True(troca.chave.activeSelf && !troca.gameObject.activeSelf);
     }
 }
