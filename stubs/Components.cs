@@ -100,7 +100,7 @@ namespace UnityEngine
         public bool IsName(string name) => state == name;
     }
 
-    /// <summary>Parameters and the state last played; no state machine, no clips.</summary>
+    /// <summary>Parameters (a trigger stays set) and the state last played; no state machine, no clips.</summary>
     public class Animator : Behaviour
     {
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
@@ -112,7 +112,6 @@ namespace UnityEngine
         public void SetBool(string name, bool value) => bools[name] = value;
         public bool GetBool(string name) => triggers.Contains(name) || bools.TryGetValue(name, out bool v) && v;
         public void SetTrigger(string name) => triggers.Add(name);
-        public void ResetTrigger(string name) => triggers.Remove(name);
         public void Play(string stateName) => state = stateName;
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { state = state };
     }

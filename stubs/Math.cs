@@ -9,7 +9,6 @@ namespace UnityEngine
         public float x, y, z;
 
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0) { }
 
         public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 up => new Vector3(0, 1, 0);
@@ -19,7 +18,6 @@ namespace UnityEngine
         public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
 
         public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-        internal static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
         internal static Vector3 Cross(Vector3 a, Vector3 b) =>
             new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 
