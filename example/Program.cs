@@ -25,7 +25,7 @@ static class Program
         Engine.Frames();
 
         Cria<AudioManager>("AudioManager", a => a.sounds = Array.ConvertAll(
-            new[] { "PegouChave", "TodasChaves", "Todas as chaves", "Derrota" },
+            new[] { "PegouChave", "TodasChaves" },
             nome => new Sound { name = nome, clip = new AudioClip { name = nome } }));
 
         var jogador = new GameObject("Player") { tag = "Player" };
