@@ -23,10 +23,9 @@ public class Corvo : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The mask material uses the property name with a leading underscore.
         luva.SetFloat("Vector1_FA8D061E", dissolve);
         roupa.SetFloat("Vector1_FA8D061E", dissolve);
-        mascara.SetFloat("_Vector1_FA8D061E", dissolve);
+        mascara.SetFloat("Vector1_FA8D061E", dissolve);
 
     }
 

@@ -39,7 +39,7 @@ public class CorvoController : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        potentialTeleportSpot = new Vector3(0, 0, 0);
+        potentialTeleportSpot = new Vector3(500, 500, 500);
         agent = GetComponent<NavMeshAgent>();
         target = PlayerManager.instance.player.transform;
     }
@@ -120,8 +120,7 @@ public class CorvoController : MonoBehaviour
 
     /// <summary>
     /// This picks the spot that is nearest to the boss but still at least teleportRadius away. The
-    /// running best starts at the origin, so a spot is taken only if it is closer than the origin.
-    /// If none qualifies, the boss moves to the origin.
+    /// running best starts far away at (500,500,500), so any qualifying spot can win.
     /// </summary>
     public void TeleportaAndarBaixo()
     {
@@ -140,7 +139,7 @@ public class CorvoController : MonoBehaviour
         FindObjectOfType<AudioManager>().Play("CorvoTeleporte");
         transform.position = potentialTeleportSpot;
         // The best spot is reset after each jump so that the next search starts over.
-        potentialTeleportSpot = new Vector3(0, 0, 0);
+        potentialTeleportSpot = new Vector3(500, 500, 500);
 
         FaceTarget();
     }

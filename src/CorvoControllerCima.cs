@@ -40,7 +40,7 @@ public class CorvoControllerCima : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        potentialTeleportSpot = new Vector3(0, 0, 0);
+        potentialTeleportSpot = new Vector3(500, 500, 500);
         agent = GetComponent<NavMeshAgent>();
         target = PlayerManager.instance.player.transform;
 
@@ -100,12 +100,11 @@ public class CorvoControllerCima : MonoBehaviour
 
     /// <summary>
     /// The best spot is reset before the search rather than after, so each search starts measuring
-    /// from the origin. The origin is also the destination when no spot lies at least
-    /// teleportRadius away.
+    /// from far away at (500,500,500) and any spot at least teleportRadius away can win.
     /// </summary>
     public void TeleportaAndarCima()
     {
-        potentialTeleportSpot = new Vector3(0, 0, 0);
+        potentialTeleportSpot = new Vector3(500, 500, 500);
 
         for (int i = 0; i < teleportSpotCima.Length; i++)
         {

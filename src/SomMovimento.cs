@@ -41,13 +41,12 @@ public class SomMovimento : MonoBehaviour
                     passos.Play();
                 }
             }
+        }
 
-            // Footsteps stop as soon as no movement key is held, but only when Shift is not held
-            // or just released.
-            if ((!Input.GetKey(KeyCode.D) && !Input.GetKey(KeyCode.A) && !Input.GetKey(KeyCode.W) && !Input.GetKey(KeyCode.S)))
-            {
-                passos.Stop();
-            }
+        // Footsteps stop as soon as no movement key is held, Shift or not.
+        if ((!Input.GetKey(KeyCode.D) && !Input.GetKey(KeyCode.A) && !Input.GetKey(KeyCode.W) && !Input.GetKey(KeyCode.S)))
+        {
+            passos.Stop();
         }
     }
 }

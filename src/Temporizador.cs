@@ -28,6 +28,7 @@ public class Temporizador : MonoBehaviour
         if (FragmentosForamColetados() && !ContadorFoiAtivado())
         {
             AtivaSonsFlamethrowers();
+            AtivaFlametrhowers();
             esquentaFornalhas();
             esquentaCenario();
             temporizador_txt.gameObject.SetActive(true);

@@ -57,6 +57,7 @@ namespace UnityEngine.AI
                 return;
             }
             velocity = to.normalized * speed;
+            if (velocity.x != 0 || velocity.z != 0) transform.rotation = Quaternion.LookRotation(new Vector3(velocity.x, 0, velocity.z));
             transform.position += velocity * deltaTime;
         }
     }

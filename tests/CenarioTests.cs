@@ -91,6 +91,11 @@ public class CenarioTests
         Engine.Press(KeyCode.W);
         Engine.Frames();
         True(fonte.isPlaying && fonte.clip == passos.passosCorrer);
+        Engine.Release(KeyCode.W);
+        Engine.Frames();
+        False(fonte.isPlaying);
+        Engine.Press(KeyCode.W);
+        Engine.Frames();
         Engine.Release(KeyCode.LeftShift);
         Engine.Frames();
         True(fonte.isPlaying && fonte.clip == passos.passosCaminhar);

@@ -28,28 +28,19 @@ public class CorvoTests
         SubirEscada.embaixo = true;
     }
 
-    static void Olha(Component corvo) => corvo.transform.rotation = Quaternion.LookRotation(jogador.transform.position - corvo.transform.position);
-
     [Fact]
     public void CorvoDeBaixoPersegueAtacaTeleportaEPassaParaOCorvoDeCima()
     {
         Nova();
         jogador.transform.position = new Vector3(50, 0, 0);
-        var corvo = Corvo<CorvoController>(new Vector3(50, 0, 25), c => c.teleportSpotBaixo = Lugares(40));
+        var corvo = Corvo<CorvoController>(new Vector3(50, 0, 30), c => c.teleportSpotBaixo = Lugares(40));
         var animator = corvo.GetComponent<Animator>();
-        Olha(corvo);
         Engine.Frames(2);
-        True(corvo.vidaCorvoHud.activeSelf && animator.GetBool("Andando") && corvo.transform.position.z < 25);
+        True(corvo.vidaCorvoHud.activeSelf && animator.GetBool("Andando") && corvo.transform.position.z < 30);
         True(corvo.PontaDaVarinhaPerigo.isPlaying && !corvo.PontaDaVarinhaNormal.isPlaying);
+        Cena.Segundos(2);
         False(animator.GetBool("Atacar"));
-
         Cena.Segundos(1);
-        False(animator.GetBool("Atacar"));
-        corvo.transform.rotation = Quaternion.identity;
-        Cena.Segundos(0.6f);
-        False(animator.GetBool("Atacar"));
-        Olha(corvo);
-        Engine.Frames();
         True(animator.GetBool("Atacar") && corvo.GetComponent<NavMeshAgent>().isStopped);
         corvo.gameObject.SendMessage("VoltaAAndar");
         False(corvo.GetComponent<NavMeshAgent>().isStopped);
@@ -67,7 +58,7 @@ public class CorvoTests
     }
 
     [Fact]
-    public void TeleporteEscolheOLugarMaisPertoForaDoRaioOuAOrigem()
+    public void TeleporteEscolheOLugarMaisPertoForaDoRaio()
     {
         Nova();
         jogador.transform.position = new Vector3(100, 0, 0);
@@ -75,9 +66,13 @@ public class CorvoTests
         Engine.Frames();
         corvo.TeleportaAndarBaixo();
         Equal(new Vector3(65, 0, 0), corvo.transform.position);
-        corvo.teleportSpotBaixo = Lugares(70);
+        corvo.teleportSpotBaixo = Lugares(140);
         corvo.TeleportaAndarBaixo();
-        Equal(Vector3.zero, corvo.transform.position);
+        Equal(new Vector3(140, 0, 0), corvo.transform.position);
+        var cima = Corvo<CorvoControllerCima>(Vector3.zero, c => c.teleportSpotCima = Lugares(30, 140));
+        Engine.Frames();
+        cima.TeleportaAndarCima();
+        Equal(new Vector3(140, 0, 0), cima.transform.position);
     }
 
     [Fact]
@@ -130,10 +125,10 @@ public class CorvoTests
         var fogo = Cena.Novo<AtaqueInimigo>(a => a.gameObject.AddComponent<ParticleSystem>());
         var luz = Cena.Novo<LuzAcompanhaBolaFogo>(l => l.bolaDeFogo = fogo.gameObject);
         var vida = Cena.Novo<VidaCorvo>(v => { v.inimigo.AddComponent<Animator>(); v.inimigo2.AddComponent<Animator>(); });
-        var material = new Material();
+        var materiais = new[] { new Material(), new Material(), new Material() };
         var corvo = Cena.Novo<Corvo>(c =>
         {
-            c.luva = c.roupa = c.mascara = material;
+            (c.luva, c.roupa, c.mascara) = (materiais[0], materiais[1], materiais[2]);
             c.vidaCorvoHud = vida.vidaCorvoHud;
             c.apareceColetavel = c.fragmento.gameObject.Poe<ApareceColetavel>(a => a.gameObject.AddComponent<MeshRenderer>());
         });
@@ -171,7 +166,7 @@ public class CorvoTests
         corvo.gameObject.SendMessage("Corvodissolve");
         corvo.gameObject.SendMessage("DropaColetavel");
         Engine.Frames(90);
-        InRange(material.GetFloat("Vector1_FA8D061E"), 0.7f, 0.72f);
+        All(materiais, m => InRange(m.GetFloat("Vector1_FA8D061E"), 0.7f, 0.72f));
         Equal(new Vector3(1, 4.5f, 3), corvo.fragmento.position);
         True(sons.Tocou("apareceColetavel"));
         corvo.gameObject.SendMessage("DesativaCorvo");

@@ -43,7 +43,6 @@ public class FarrapoTests
         Nova();
         var farrapo = Farrapo(new Vector3(0, 0, 15));
         var animator = farrapo.GetComponent<Animator>();
-        farrapo.transform.rotation = Quaternion.LookRotation(-Vector3.forward);
         animator.Play("Rindo");
         Engine.Frames(2);
         True(farrapo.corvoProvocado && farrapo.vidaCorvoHud.activeSelf && animator.GetBool("Andando"));

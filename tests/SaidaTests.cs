@@ -88,6 +88,7 @@ public class SaidaTests
         {
             t.somFlamethrower = new[] { new GameObject().AddComponent<AudioSource>() };
             t.esquentaFornalha = new[] { new GameObject().AddComponent<Animator>() };
+            t.flamethrower = new[] { new GameObject().AddComponent<ParticleSystem>() };
         });
         var masmorra = Cena.Novo<TemporizadorMasmorra>();
         temporizador.temporizador_txt.gameObject.SetActive(false);
@@ -99,7 +100,7 @@ public class SaidaTests
         ChavesColetadas.chavesColetadas = 6;
         Engine.Frames(2);
         var som = temporizador.somFlamethrower[0];
-        True(som.isPlaying && som.loop && som.volume == 1);
+        True(som.isPlaying && som.loop && som.volume == 1 && temporizador.flamethrower[0].isPlaying && temporizador.flamethrower[0].main.loop);
         True(temporizador.esquentaFornalha[0].GetBool("fogoConstante") && temporizador.luzEsquentaCenario.GetBool("esquentaCenario"));
         True(temporizador.temporizador_txt.gameObject.activeSelf && masmorra.temporizador_txt.gameObject.activeSelf);
         Cena.Segundos(20);
