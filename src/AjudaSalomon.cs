@@ -65,13 +65,12 @@ public class AjudaSalomon : MonoBehaviour
             canvas3D.SetTrigger("TomaDano");
             yield return new WaitForSeconds(4.5f);
             maoSalomon.SetActive(false);
-            // A coroutine stops with its object, so nothing after this line runs for this
-            // instance.
-            this.gameObject.SetActive(false);
             SomeAnimacaoSombraSalomon();
             yield return new WaitForSeconds(2);
             DesativaSombraSalomon();
             trigger = false;
+            // A coroutine stops with its object, so this comes last.
+            this.gameObject.SetActive(false);
             yield return null;
         } while (!PauseMenu.menuAtivo && gameObject.activeSelf);
         StopCoroutine(AjudadeSalomon());

@@ -52,6 +52,6 @@ public class GazePocao : MonoBehaviour, iGazeReceiver
     void OnDrawGizmosSelected()
     {
         Gizmos.color = Color.red;
-        Gizmos.DrawLine(transform.position, -transform.forward);
+        Gizmos.DrawLine(transform.position, transform.position - transform.forward);
     }
 }

@@ -17,6 +17,9 @@ public class MexerFolhas : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Folhas.Play("Folhas");     
+        if (PodeMexer)
+        {
+            Folhas.Play("Folhas");
+        }
     }
 }

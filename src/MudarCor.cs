@@ -10,16 +10,17 @@ public class MudarCor : MonoBehaviour
 
     private Color startcolor;
     /// <summary>
-    /// Tints this object's material yellow. Reading .material gives this renderer its own material
-    /// instance.
+    /// Tints this object's material yellow until the pointer leaves. Reading .material gives this
+    /// renderer its own material instance.
     /// </summary>
     public void OnHoverEnter()
     {
+        startcolor = GetComponent<Renderer>().material.color;
         GetComponent<Renderer>().material.color = Color.yellow;
     }
 
     public void OnHoverExit()
     {
-        startcolor = GetComponent<Renderer>().material.color;
+        GetComponent<Renderer>().material.color = startcolor;
     }
 }

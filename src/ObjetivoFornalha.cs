@@ -81,9 +81,9 @@ public class ObjetivoFornalha : MonoBehaviour
     {
         if (!trigger_obj2)
         {
+            trigger_obj2 = true;
             yield return new WaitForSeconds(0.3f);
             informacoesAnimator.SetTrigger("areaNova");
-            trigger_obj2 = true;
         }
     }
 }

@@ -72,11 +72,11 @@ public class ObjetivoMasmorra : MonoBehaviour
     {
         if (!trigger_obj0)
         {
+            trigger_obj0 = true;
             yield return new WaitForSeconds(0.3f);
             objetivo_txt.text = "Colete todos os fragmentos de chave";
             informacoesTxt.text = "Colete todos os fragmentos de chave";
             informacoesAnimator.SetTrigger("areaNova");
-            trigger_obj0 = true;
         }
     }
 
@@ -84,9 +84,9 @@ public class ObjetivoMasmorra : MonoBehaviour
     {
         if (!trigger_obj1)
         {
+            trigger_obj1 = true;
             yield return new WaitForSeconds(0.3f);
             informacoesAnimator.SetTrigger("areaNova");
-            trigger_obj1 = true;
         }
     }
 
@@ -94,9 +94,9 @@ public class ObjetivoMasmorra : MonoBehaviour
     {
         if (!trigger_obj2)
         {
+            trigger_obj2 = true;
             yield return new WaitForSeconds(0.3f);
             informacoesAnimator.SetTrigger("areaNova");
-            trigger_obj2 = true;
         }
     }
 
@@ -104,9 +104,9 @@ public class ObjetivoMasmorra : MonoBehaviour
     {
         if (!trigger_obj3)
         {
+            trigger_obj3 = true;
             yield return new WaitForSeconds(0.3f);
             informacoesAnimator.SetTrigger("areaNova");
-            trigger_obj3 = true;
         }
     }
 

@@ -63,12 +63,13 @@ public class ObjetoSelecionado : MonoBehaviour, iGazeReceiver
                       else{intensity -= 0.005f;}
                       AtualizaBrilho();
                       }
-                      else if (intensity <= 0f )
+                      else if (intensity <= 0f && porta.sharedMaterial != naoselecionado)
                       {
                             brilhoAtual = Mathf.Pow(2, intensity);
                             AtualizaBrilho();
                            // The materials switch back only once intensity reaches zero, when
-                           // brightness is about 2^0 = 1, the base color.
+                           // brightness is about 2^0 = 1, the base color. A door already back on
+                           // naoselecionado leaves the shared color to the others.
                            porta.GetComponent<Renderer>().material = naoselecionado;
                            marcoPorta.GetComponent<Renderer>().material =  naoselecionado;
                         }
@@ -86,7 +87,7 @@ public class ObjetoSelecionado : MonoBehaviour, iGazeReceiver
                 else{intensity -= 0.005f;}
                 AtualizaBrilho();
             }
-            else
+            else if (porta.sharedMaterial != naoselecionado)
             {
                 brilhoAtual = Mathf.Pow(2, intensity);
                 AtualizaBrilho();

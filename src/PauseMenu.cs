@@ -21,7 +21,7 @@ public class PauseMenu : MonoBehaviour
 
     public GameObject PauseCamera;
 
-    float prevSpeedCima, prevSpeedBaixo;
+    float prevSpeedCima = 1f, prevSpeedBaixo = 1f;
 
     Scene nomeCena;
 

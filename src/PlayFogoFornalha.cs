@@ -27,7 +27,7 @@ public class PlayFogoFornalha : MonoBehaviour
         }
         this.GetComponent<Animator>().SetTrigger("esquentaFornalha");
 
-        // Waits on a new copy of itself, so the cycle repeats for the object's lifetime.
-        yield return StartCoroutine(AtivaFogo());
+        // Starts a new copy of itself and ends, so the cycle repeats for the object's lifetime.
+        StartCoroutine(AtivaFogo());
     }
 }

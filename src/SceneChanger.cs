@@ -12,6 +12,8 @@ public class SceneChanger : MonoBehaviour
     /// <param name="newScene"> Nova cena que deverá ser carregada. </param>
     public void LoadScene(string newScene)
     {
+        // The scene showing at the first load is recorded too, so the game can go back to it.
+        if (sceneHistory.Count == 0) sceneHistory.Add(SceneManager.GetActiveScene().name);
         // The last entry is the scene just requested, which PreviousScene relies on.
         sceneHistory.Add(newScene);
 
@@ -43,7 +45,7 @@ public class SceneChanger : MonoBehaviour
     }
 
     /// <summary>
-    /// Per instance, not static: each SceneChanger keeps its own history.
+    /// Static, so the history outlives the scene loads that destroy each SceneChanger.
     /// </summary>
-    private List<string> sceneHistory = new List<string>();
+    private static List<string> sceneHistory = new List<string>();
 }

@@ -39,7 +39,7 @@ public class SombraSalomon : MonoBehaviour
 
     void AtualizaBrilho()
     {
-        shaderSelecao.SetColor("Color_62C850EE", new Vector4(R * brilhoAtual, G * brilhoAtual, B * brilhoAtual, 255));
+        shaderSelecao.SetColor("Color_62C850EE", new Vector4(R * brilhoAtual, G * brilhoAtual, B * brilhoAtual, materialShader.a));
     }
 
 }

@@ -1,15 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// Checks, on wake, for an object named AudioManager so that copies can be removed after scene
-/// loads.
+/// Checks, on wake, whether another AudioManager already exists, so that the copy named
+/// AudioManager can be removed after scene loads.
 /// </summary>
 public class detectarAudioManager : MonoBehaviour
 {
 
     void Awake() {
         if(gameObject.name == "AudioManager"){
-            if (GameObject.Find("AudioManager") != null)
+            if (FindObjectsOfType<AudioManager>().Length > 1)
             {
                 Destroy(this.gameObject);
             }

@@ -15,12 +15,14 @@ public class CarregamentoTests
         var segunda = Cena.Tela();
         segunda.gameObject.SetActive(true);
         var hack = Cena.Novo<Hack>();
-        var gerente = Cena.Novo<detectarAudioManager>(null, "AudioManager");
+        var gerente = Cena.Sons();
+        gerente.gameObject.Poe<detectarAudioManager>();
+        Cena.Sons().gameObject.Poe<detectarAudioManager>();
         var outro = Cena.Novo<detectarAudioManager>();
         var camera = Cena.Novo<RotacaoCamera>();
         Engine.Frames();
         Contains("faz nada", Cena.Log.ToString());
-        Null(GameObject.Find("AudioManager"));
+        Same(gerente, Object.FindObjectsOfType<AudioManager>().Single());
         camera.transform.eulerAngles = new Vector3(0, 45, 0);
         Engine.Frames();
 
@@ -79,23 +81,19 @@ public class CarregamentoTests
     public void HistoricoDeCenasVoltaAAnterior()
     {
         Cena.Nova();
-        var cenas = Cena.Novo<SceneChanger>();
-        Object.DontDestroyOnLoad(cenas.gameObject);
-        cenas.LoadScene("SalaEterea");
+        False(Cena.Novo<SceneChanger>().PreviousScene());
+        Cena.Novo<SceneChanger>().LoadScene("SalaEterea");
         Engine.Frames();
-        False(cenas.PreviousScene());
+        Cena.Novo<SceneChanger>().LoadScene("Masmorra");
         Engine.Frames();
-        Equal("SalaEterea", Cena.Cenario);
-
-        cenas.LoadScene("Masmorra");
-        Engine.Frames();
-        True(cenas.PreviousScene());
+        True(Cena.Novo<SceneChanger>().PreviousScene());
         Engine.Frames();
         Equal("SalaEterea", Cena.Cenario);
-        cenas.LoadScene("VagaoInterno");
+        Cena.Novo<SceneChanger>().CarregarCenaAnterior();
         Engine.Frames();
-        cenas.CarregarCenaAnterior();
+        Equal("Fornalha", Cena.Cenario);
+        False(Cena.Novo<SceneChanger>().PreviousScene());
         Engine.Frames();
-        Equal("SalaEterea", Cena.Cenario);
+        Equal("Fornalha", Cena.Cenario);
     }
 }

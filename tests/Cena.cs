@@ -24,8 +24,8 @@ static class Cena
         {
             if (tipo.Name.Contains('<')) continue;
             foreach (var campo in tipo.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                if (!campo.IsLiteral) campo.SetValue(null, campo.FieldType.IsValueType ? Activator.CreateInstance(campo.FieldType) : null);
-            tipo.TypeInitializer?.Invoke(null, null);
+                if (campo.GetValue(null) is System.Collections.IList lista) lista.Clear();
+                else if (!campo.IsLiteral) campo.SetValue(null, campo.FieldType.IsValueType ? Activator.CreateInstance(campo.FieldType) : null);
         }
         Log = new StringWriter();
         Console.SetOut(Log);

@@ -22,7 +22,6 @@ public class CenarioTests
         Cena.Segundos(1.1f);
         Equal(Time.time * 0.2f, RenderSettings.skybox.GetFloat("_Rotation"), 4);
         True(fogo.GetComponent<ParticleSystem>().isPlaying && fogo.somFornalha.isPlaying && fogo.GetComponent<Animator>().GetBool("esquentaFornalha"));
-        True(folhas.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Folhas"));
         True(tronco.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Tronco"));
         Equal(new Vector3(0, 90, 0), inimigo.transform.eulerAngles);
         ChavesColetadas.chavesColetadas = 6;
@@ -32,6 +31,8 @@ public class CenarioTests
 
         Cena.Segundos(12);
         True(MexerFolhas.PodeMexer);
+        Engine.Frames();
+        True(folhas.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Folhas"));
         Cena.Segundos(6);
         False(MexerFolhas.PodeMexer);
 
@@ -41,6 +42,8 @@ public class CenarioTests
         Null(GameObject.Find("FolhasCaindo"));
         cor.OnHoverEnter();
         Equal(Color.yellow, cor.GetComponent<Renderer>().material.color);
+        cor.OnHoverExit();
+        Equal(new Color(0, 0, 0, 0), cor.GetComponent<Renderer>().material.color);
         var objeto = new GameObject { tag = "Objeto" }.AddComponent<BoxCollider>();
         alcance.Entra(objeto, "OnTriggerStay");
         Equal(Color.red, alcance.GetComponent<Renderer>().material.color);

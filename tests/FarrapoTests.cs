@@ -205,7 +205,7 @@ public class FarrapoTests
             s.GetComponent<MeshRenderer>().sharedMaterial.SetColor("Color_62C850EE", new Color(0.25f, 0.5f, 0.125f));
         });
         Engine.Frames();
-        Equal(new Color(0.5f, 1, 0.25f, 255), sombra.GetComponent<MeshRenderer>().material.GetColor("Color_62C850EE"));
+        Equal(new Color(0.5f, 1, 0.25f), sombra.GetComponent<MeshRenderer>().material.GetColor("Color_62C850EE"));
         reseta.Entra(jogador);
         True(reseta.ajudaSalomon_2.activeSelf && reseta.portao_2.GetBool("FechaPortao"));
 
@@ -226,7 +226,7 @@ public class FarrapoTests
         Cena.Segundos(5.5f);
         False(portao.GetBool("FechaPortao"));
         True(VidaJogador.vidaJogador == 2 && ajuda.canvas3D.GetBool("TomaDano") && sons.Tocou("abrePortao"));
-        Cena.Segundos(4.5f);
+        Cena.Segundos(6.5f);
         False(ajuda.gameObject.activeSelf || ajuda.maoSalomon.activeSelf);
     }
 

@@ -31,6 +31,7 @@ public class OlharTests
         Nova();
         var porta = Porta(new Vector3(0, 0, 5));
         var brilho = porta.GetComponent<ObjetoSelecionado>();
+        Porta(new Vector3(5, 0, 0)).GetComponent<ObjetoSelecionado>().shaderSelecao = brilho.shaderSelecao;
         var sons = Object.FindObjectOfType<AudioManager>();
         Cena.Segundos(1);
         True(sons.Tocou("PortaCerta"));

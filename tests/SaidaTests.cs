@@ -163,7 +163,7 @@ public class SaidaTests
         Equal("Duele com o feiticeiro", objetivo.objetivo_txt.text);
         FechaTudo.dueloMasmorra = false;
         objetivo.farrapo.SetActive(false);
-        Engine.Frames();
+        Cena.Segundos(0.4f);
         Equal("Colete todos os fragmentos de chave", objetivo.GetComponent<TextMeshProUGUI>().text);
         ChavesColetadas.chavesColetadas = 6;
         Engine.Frames();
