@@ -250,6 +250,8 @@ namespace UnityEngine
             get => parentTransform;
             set
             {
+                for (Transform t = value; t != null; t = t.parent)
+                    if (t == this) { Debug.LogError("Cannot make '" + gameObject.name + "' a child of itself"); return; }
                 Vector3 p = position;
                 Quaternion r = rotation;
                 parentTransform?.children.Remove(this);
