@@ -27,8 +27,8 @@ public class ObjetivoFornalha : MonoBehaviour
 
     void Update()
     {
-        // This runs every frame once 6 keys are held. The trigger flag set here stops Objetivo_1
-        // from ever firing its animation, because the flag is already true when that check runs.
+        // This runs every frame once 6 keys are held. The first Objetivo_1 passes its check before
+        // the flag is set here, so its animation fires once; the later ones find the flag set.
         if(ChavesColetadas.chavesColetadas >= 6)
         {
             objetivo_txt.text = "Procure pela saída através das portas antes que acabe o tempo";
